@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Zenmelio.Models;
+using Talrira.XForms.Database;
+
+namespace Zenmelio.Database
+{
+    public class DBManager
+    {
+        static public DBManager Current { get; } = new DBManager();
+        public bool IsInitialized { get; set; }
+        public async Task Initialize()
+        {
+           
+            // All managers share one SQLite file in the personal documents folder.
+            var folder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            var dbPath = Path.Combine(folder, "zenmelio.sqlite");
+           
+
+            // Awaited one by one so each table setup finishes before the next starts;
+            // IsInitialized turns true only if none throw.
+            await SettingsManager.Current.Initialize(dbPath).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<User>.Current.Initialize(dbPath).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<Gym>.Current.Initialize(dbPath).ConfigureAwait(false);
+            await GymEventEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
+            await UserSessionEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
+            await UserLoginEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<Payment>.Current.Initialize(dbPath).ConfigureAwait(false);
+            await SubscriptionEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
+            // The messages manager alone takes two extra flags; their meaning lies in the base
+            // EntityManager.
+            await MessagesEntityManager.Current.Initialize(dbPath, false, true).ConfigureAwait(false);
+
+            IsInitialized = true;
+
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+using Zenmelio.Models;
+using Talrira.XForms.Database;
+
+namespace Zenmelio.Database
+{
+    /// <summary>
+    /// Adds no members to the base manager for User.
+    /// </summary>
+    public class UserEntityManager : EntityManager<User>
+    {
+
+    }
+}

@@ -1,0 +1,5 @@
+using Xamarin.Essentials;
+using Talrira.Common.Helpers;
+
+namespace Zenmelio.Helpers {
+}

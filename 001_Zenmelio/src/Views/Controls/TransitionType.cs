@@ -1,0 +1,26 @@
+using Zenmelio.Abstractions;
+using Zenmelio.Extensions;
+using Zenmelio.Helpers;
+using Zenmelio.Singletons;
+using Xamarin.Forms;
+using Talrira.XForms;
+using static Zenmelio.Util.ServiceLocator;
+
+namespace Zenmelio.Views.Controls
+{
+    public enum TransitionType
+    {
+        /// <summary>
+        /// Set to -1 so that Default takes the value 0.
+        /// </summary>
+        None = -1,
+        Default,
+        Fade,
+        Flip,
+        Scale,
+        SlideFromLeft,
+        SlideFromRight,
+        SlideFromTop,
+        SlideFromBottom,
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using Zenmelio.Models;
+
+namespace Zenmelio.Views.Pages
+{
+    /// <summary>
+    /// Returned by the evaluation page: consent choice, review flag and answered questionnaires.
+    /// </summary>
+    public class ΕvaluationPageResult
+    {
+        public bool DoesNotConsent { get; set; }
+        public bool SessionReview { get; set; }
+        public List<Questionnaire> Questionnaire { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zenmelio.Web
+{
+    /// <summary>
+    /// Response envelope holding the per-platform version strings.
+    /// </summary>
+    public class GetAppVersionWebResponse : BaseZenmelioWebResponse<GetAppVersionResponseData>
+    { }
+}

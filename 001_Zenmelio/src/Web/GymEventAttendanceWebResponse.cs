@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+using Zenmelio.Models;
+
+namespace Zenmelio.Web
+{
+    public class GymEventAttendanceWebResponse : BaseZenmelioWebResponse<GymEventAttendanceResponseData>
+    { }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Zenmelio.Abstractions;
+using Zenmelio.Droid.Dependencies;
+using Zenmelio.Localization;
+using Zenmelio.Web;
+using Android.App;
+using Android.Content;
+using Android.Webkit;
+using Android.Widget;
+using AndroidX.Core.App;
+using AndroidX.Core.Content;
+using Java.Interop;
+using Xamarin.Forms;
+
+[assembly: Dependency(typeof(AndroidDownloader))]
+namespace Zenmelio.Droid.Dependencies
+{
+    /// <summary>
+    /// Android downloader.
+    /// </summary>
+    public class AndroidDownloader : IDownloader
+    {
+        /// <summary>
+        /// The activity.
+        /// </summary>
+        private Android.App.Activity activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+
+        /// <summary>
+        /// The permissions.
+        /// </summary>
+        private readonly string[] permissions =
+        {
+            Android.Manifest.Permission.ReadExternalStorage,
+            Android.Manifest.Permission.WriteExternalStorage
+        };
+
+        /// <summary>
+        /// Downloads the file.
+        /// </summary>
+        /// <returns>The file.</returns>
+        /// <param name="url">URL.</param>
+        public async Task DownloadFile(string url, string username, string invoiceCode)
+        {
+            // The permission request does not wait for the user's answer; the download continues
+            // straight away.
+            if (!CheckPermissionGranted(Android.Manifest.Permission.WriteExternalStorage) || !CheckPermissionGranted(Android.Manifest.Permission.ReadExternalStorage))
+            {
+                AndroidX.Core.App.ActivityCompat.RequestPermissions(activity, permissions, 77);
+            }
+
+            // Files go to the shared public Downloads folder, which is created when it is missing.
+            var path = global::Android.OS.Environment.GetExternalStoragePublicDirectory(global::Android.OS.Environment.DirectoryDownloads).AbsolutePath;
+
+            if (!Directory.Exists(path))
+            {
+                Directory.CreateDirectory(path);
+            }
+
+            var pathToNewFile = string.Empty;
+
+            // A random hex name is used only when both parts are null; one null part still yields
+            // a name such as "-123.pdf".
+            if (username == null && invoiceCode == null)
+            {
+                pathToNewFile = Path.Combine(path, Guid.NewGuid().ToString("N") + ".pdf");
+            }
+            else
+            {
+                //concatena o nome ao arquivo antes de salvar
+                pathToNewFile = Path.Combine(path, username + "-" + invoiceCode + ".pdf");
+            }
+
+            // An existing file with that name is opened again instead of being downloaded a second
+            // time.
+            if (File.Exists(pathToNewFile))
+            {
+                try
+                {
+                    var extension = MimeTypeMap.GetFileExtensionFromUrl(pathToNewFile);
+                    var mimeType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension);
+
+                    var inten = new Android.Content.Intent("android.intent.action.VIEW");
+                    inten.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                    // The authority must match the package name plus ".provider" as declared for
+                    // the FileProvider in the manifest.
+                    var p = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
+                    inten.SetDataAndType(p, mimeType);
+                    // The read grant lets the chosen viewer open the content URI.
+                    inten.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                    Forms.Context.StartActivity(Intent.CreateChooser(inten, "Choose App"));
+                }
+                catch (Exception ex)
+                {
+                    // Any failure to resolve or start a viewer is reported as no application being
+                    // available.
+                    Toast.MakeText(Forms.Context, Strings.NO_APPLICATION_AVAILABLE._, ToastLength.Short).Show();
+                }
+            }
+            else
+            {
+                try
+                {
+                    //retorna o arquivo em pdf em formado GZip
+                    using (var webClient = new GZipWebClient())
+                    {
+                        // The whole response is held in memory and then written at once; a failed
+                        // write leaves no opened file.
+                        var resultByte = webClient.DownloadData(url);
+                        File.WriteAllBytes(pathToNewFile, resultByte);
+                        // The success toast shows before the open attempt, which can still fail on
+                        // its own.
+                        Toast.MakeText(Forms.Context, Strings.DOWNLOAD_SUCCESS._, ToastLength.Short).Show();
+                    }
+
+                    //depois que baixar o arquivo, ele abre o arquivo
+                    try
+                    {
+                        var extension = MimeTypeMap.GetFileExtensionFromUrl(pathToNewFile);
+                        var mimeType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension);
+
+                        var inten = new Android.Content.Intent("android.intent.action.VIEW");
+                        inten.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                        var p = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
+                        inten.SetDataAndType(p, mimeType);
+                        inten.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                        Forms.Context.StartActivity(Intent.CreateChooser(inten, "Choose App"));
+                    }
+                    catch (Exception ex)
+                    {
+                        Toast.MakeText(Forms.Context, Strings.NO_APPLICATION_AVAILABLE._, ToastLength.Short).Show();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // A failed download or write is reported as a download error, and the open is
+                    // skipped.
+                    Toast.MakeText(Forms.Context, Strings.DOWNLOAD_ERROR._, ToastLength.Short).Show();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks the permission granted.
+        /// </summary>
+        /// <returns><c>true</c>, if granted was permissionded, <c>false</c> otherwise.</returns>
+        /// <param name="Permissions">Permissions.</param>
+        [Export]
+        public bool CheckPermissionGranted(string Permissions)
+        {
+            // Returns true only for an explicit grant; denied or not yet requested both return
+            // false.
+            if (AndroidX.Core.Content.ContextCompat.CheckSelfPermission(Forms.Context, Permissions) != Android.Content.PM.Permission.Granted)
+            {
+                return false;
+            }
+            return true;
+        }
+    }
+}

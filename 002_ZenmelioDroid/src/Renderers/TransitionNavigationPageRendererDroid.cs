@@ -1,0 +1,78 @@
+using System.ComponentModel;
+using Zenmelio.Droid.Renderers;
+using Zenmelio.Views.Controls;
+using Android.Content;
+using Android.Views;
+using Xamarin.Forms.Platform.Android;
+using Xamarin.Forms.Platform.Android.AppCompat;
+
+[assembly: Xamarin.Forms.ExportRendererAttribute(typeof(TransitionNavigationPage), typeof(TransitionNavigationPageRendererDroid))]
+namespace Zenmelio.Droid.Renderers
+{
+    /// <summary>
+    /// Transition navigation page renderer droid.
+    /// </summary>
+    public class TransitionNavigationPageRendererDroid : Xamarin.Forms.Platform.Android.AppCompat.NavigationPageRenderer
+    {
+        /// <summary>
+        /// The type of the transition.
+        /// </summary>
+        private TransitionType _transitionType = TransitionType.SlideLeftRight;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TransitionNavigationPageRendererDroid"/> class.
+        /// </summary>
+        /// <param name="context">Context.</param>
+        public TransitionNavigationPageRendererDroid(Context context) : base(context)
+        {
+        }
+
+        /// <summary>
+        ///  On the element property changed.
+        /// </summary>
+        /// <param name="sender">Sender.</param>
+        /// <param name="e">Event args.</param>
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.OnElementPropertyChanged(sender, e);
+
+            // Only the transition type is tracked here; other properties go to the base alone.
+            if (e.PropertyName == TransitionNavigationPage.TransitionTypeProperty.PropertyName)
+            {
+                UpdateTransitionType();
+            }
+        }
+
+        /// <summary>
+        /// Setups the page transition.
+        /// </summary>
+        /// <param name="transaction">Transaction.</param>
+        /// <param name="isPush">If set to <c>true</c> is push.</param>
+        protected override void SetupPageTransition(AndroidX.Fragment.App.FragmentTransaction transaction, bool isPush)
+        {
+            // Each pair of values is swapped between push and pop, so a pop plays the push
+            // animations in reverse.
+            if (isPush)
+            {
+                // These are raw resource ids rather than Resource constants, so they must match
+                // the generated ids of the animation resources.
+                transaction.SetCustomAnimations(2130771996, 2130771999, 2130771997, 2130771998);
+            }
+            else
+            {
+                transaction.SetCustomAnimations(2130771997, 2130771998, 2130771996, 2130771999);
+            }
+        }
+
+        /// <summary>
+        /// Updates the type of the transition.
+        /// </summary>
+        private void UpdateTransitionType()
+        {
+            var carouselPage = (TransitionNavigationPage)Element;
+            // The stored type is not read by SetupPageTransition, which always uses the same
+            // animations.
+            _transitionType = carouselPage.TransitionType;
+        }
+    }
+}

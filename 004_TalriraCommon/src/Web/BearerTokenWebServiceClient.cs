@@ -1,0 +1,10 @@
+namespace Talrira.Common.Web
+{
+    public class BearerTokenWebServiceClient : WebServiceClient<BearerTokenWebRequest, BearerTokenWebResponse>
+    {
+        public BearerTokenWebServiceClient()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace Talrira.Common.Web
+{
+    public class WebRequest<TData> : WebObject
+    {
+        [JsonProperty("data")]
+        public TData Data { get; set; }
+    }
+}

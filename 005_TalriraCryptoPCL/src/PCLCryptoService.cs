@@ -1,0 +1,84 @@
+using PCLCrypto;
+using System;
+using System.Threading.Tasks;
+using System.Text;
+using Talrira.Crypto.Abstractions;
+using Talrira.Crypto.Helpers;
+
+namespace Talrira.Crypto.PCL
+{
+    public class PCLCryptoService : ICryptoService
+    {
+        public Task<string> AesEncrypt(string text, string key, string iv = null)
+        {
+            return Task.Factory.StartNew(() =>
+            {
+                ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
+                if (key.Length < keys.BlockLength) throw new ArgumentException($"Key should be {keys.BlockLength} bytes long");
+                byte[] keyBuffer = Encoding.ASCII.GetBytes(key);
+                byte[] textBuffer = Encoding.ASCII.GetBytes(text);
+                ICryptographicKey aesKey = keys.CreateSymmetricKey(keyBuffer);
+                byte[] ivBuffer = iv == null ? null : Encoding.ASCII.GetBytes(iv);
+                return CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicEngine.Encrypt(aesKey, textBuffer, ivBuffer));
+            });
+        }
+        public Task<string> AesDecrypt(string cipherText, string key, string iv = null)
+        {
+            return Task.Factory.StartNew(() =>
+            {
+                ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
+                byte[] keyBuffer = Encoding.ASCII.GetBytes(key);
+                ICryptographicKey aesKey = keys.CreateSymmetricKey(keyBuffer);
+                byte[] textBuffer = CryptoHelper.ByteCodeStringToBytes(cipherText);
+                byte[] ivBuffer = iv == null ? null : Encoding.ASCII.GetBytes(iv);
+                byte[] tPlainTextBuffer = WinRTCrypto.CryptographicEngine.Decrypt(aesKey, textBuffer, ivBuffer);
+                return Encoding.ASCII.GetString(tPlainTextBuffer);
+            });
+        }
+
+        public Task<string> SHA256Async(string text, ISalt salt)
+        {
+            return Task.Factory.StartNew(() =>
+            {
+                IHashAlgorithmProvider hasher = WinRTCrypto.HashAlgorithmProvider.OpenAlgorithm(HashAlgorithm.Sha256);
+                return SHA(hasher, salt.ApplyTo(text));
+            });
+        }
+
+        public Task<string> SHA384Async(string text, ISalt salt)
+        {
+            return Task.Factory.StartNew(() =>
+            {
+                string salted = salt.ApplyTo(text);
+                IHashAlgorithmProvider hasher = WinRTCrypto.HashAlgorithmProvider.OpenAlgorithm(HashAlgorithm.Sha384);
+                return SHA(hasher, salted);
+            });
+        }
+
+        private string SHA(IHashAlgorithmProvider hasher, string saltedText)
+        {
+            byte[] buffer = Encoding.UTF8.GetBytes(saltedText);
+            return CryptoHelper.BytesToByteCodeString(hasher.HashData(buffer));
+        }
+
+        /// <summary>
+        /// Gets a random AES key
+        /// </summary>
+        /// <returns>Aes key as string</returns>
+        public string GetRandomAesKey()
+        {
+            ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
+            return CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicBuffer.GenerateRandom(keys.BlockLength));
+        }
+
+        /// <summary>
+        /// Gets a random AES initialization vector of half the block length in bytes
+        /// </summary>
+        /// <returns>Aes IV key as string</returns>
+        public string GetRandomAesIV()
+        {
+            ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
+            return CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicBuffer.GenerateRandom(keys.BlockLength / 2));
+        }
+    }
+}

@@ -3,7 +3,7 @@ using System;
 using System.Threading.Tasks;
 using System.Text;
 using Talrira.Crypto.Abstractions;
-using Talrira.Crypto.Helpers;
+using Talrira.Common.Crypto;
 
 namespace Talrira.Crypto.PCL
 {

@@ -5,12 +5,19 @@ namespace Zenmelio.Abstractions
     /// </summary>
     public class ProductionWebServer : IWebServer
     {
+        static string Configured(string setting)
+        {
+            var value = Helpers.GlobalsHelper.Current.Settings.RetrieveValue(setting) as string;
+            return string.IsNullOrEmpty(value) ? null : value;
+        }
+
         public string BaseURL
         {
             get
             {
-                // Every BaseURL-based endpoint changes along with this value.
-                return "https://api.gymclient.example";
+                // Every BaseURL-based endpoint changes along with this value. The app setting
+                // "BaseURL" points it at another server; while it is empty this address stays.
+                return Configured("BaseURL") ?? "https://api.gymclient.example";
             }
         }
 
@@ -162,7 +169,7 @@ namespace Zenmelio.Abstractions
         /// </summary>
         public string SetFormDataURL
         {
-            get { return "https://webform.gymclient.example/api/mobileclientdata"; }
+            get { return (Configured("WebFormURL") ?? "https://webform.gymclient.example") + "/api/mobileclientdata"; }
         }
 
         /// <summary>

@@ -1,13 +1,36 @@
 using Zenmelio.Helpers;
 using Zenmelio.Models;
-using Zenmelio.Properties;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Talrira.Common.Web;
 
 namespace Zenmelio.Web
 {
+    public class SetGymEventAttendanceWebClient : BaseZenmelioWebClient<SetGymEventAttendanceWebRequest, SetGymEventAttendanceWebResponse, SetSessionAttendanceResponseData>
+    {
+        public override string URL => GlobalsHelper.Current.WebServer.SetGymEventAttendanceURL;
+
+        public static new SetGymEventAttendanceWebClient Current
+        {
+            get
+            {
+                instance = instance ?? new SetGymEventAttendanceWebClient();
+                return instance as SetGymEventAttendanceWebClient;
+            }
+        }
+
+        public Task<SetGymEventAttendanceWebResponse> SetSessionAttendance(SetGymEventAttendanceWebRequest request)
+        {
+            return Post(request);
+        }
+    }
+
+    public class SetGymEventAttendanceWebRequest : BaseZenmelioWebRequest<SetGymEventAttendanceRequestData>
+    {
+    }
+
     /// <summary>
     /// Response envelope for marking attendance; the payload type declares no fields, so only the
     /// envelope's own content is read back.
@@ -29,7 +52,7 @@ namespace Zenmelio.Web
         /// </summary>
         [JsonProperty("sessionId")]
         public string GymEventIdString { get => GymEventId.ToString(); }
-        [JsonProperty("isOnWaiting ")]
+        [JsonProperty("isOnWaiting")]
         public bool isOnWaiting { get; set; } = false;
         /// <summary>
         /// Kept out of the JSON; only its string form above is sent.

@@ -1,5 +1,4 @@
 using Zenmelio.Helpers;
-using Zenmelio.Properties;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using Talrira.Common.Web;

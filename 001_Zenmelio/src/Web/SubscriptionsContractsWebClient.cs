@@ -1,6 +1,5 @@
 using Zenmelio.Helpers;
 using Zenmelio.Models;
-using Zenmelio.Properties;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,7 +1,6 @@
 using Zenmelio.Helpers;
 using Zenmelio.Models;
 using System.Collections.Generic;
-using Zenmelio.Properties;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using Talrira.Common.Web;

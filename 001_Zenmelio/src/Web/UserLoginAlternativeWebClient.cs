@@ -1,4 +1,3 @@
-using Zenmelio.Properties;
 using Zenmelio.Helpers;
 using Talrira.Common.Web;
 using System.Threading.Tasks;

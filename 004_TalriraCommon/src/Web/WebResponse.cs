@@ -10,7 +10,9 @@ namespace Talrira.Common.Web
         BadRequest,     // Incorrectly formatted request
         NotFound,       // Requested item could not be located
         Timeout,        // Request timed out awaiting response
-        Unauthorized    // Not authorized to perform the requested operation
+        Unauthorized,   // Not authorized to perform the requested operation
+        NO_RESULTS,     // The query found nothing
+        DataMissingError // There is no data for what was asked
     }
     public interface IWebResponse
     {

@@ -1,10 +1,7 @@
 using Zenmelio.Converters;
 using Zenmelio.Database;
-using Zenmelio.Database.Extensions;
 using Zenmelio.Helpers;
-using Zenmelio.Interfaces;
 using Zenmelio.Models;
-using Zenmelio.Views.Pages.Menu;
 using Flurl.Http;
 using Flurl.Http.Configuration;
 using Syncfusion.Licensing;
@@ -14,15 +11,12 @@ using System.Diagnostics.CodeAnalysis;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Talrira.Crypto.PCL.Xml;
 using Talrira.XForms.Database;
 
 namespace Zenmelio
 {
-    [XamlFilePath("App.xaml")]
     public partial class App : Xamarin.Forms.Application
     {
         public App()

@@ -29,16 +29,16 @@ namespace Zenmelio.Abstractions
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Gets the start. This will be serialized.
+        /// Gets or sets the start. This will be serialized.
         /// </summary>
         [JsonProperty("start")]
-        public virtual T Start { get => _start; }
+        public virtual T Start { get => _start; set { _start = value; OnPropertyChanged(); } }
 
         /// <summary>
-        /// Gets the end. This will be serialized.
+        /// Gets or sets the end. This will be serialized.
         /// </summary>
         [JsonProperty("end")]
-        public virtual T End { get => _end; }
+        public virtual T End { get => _end; set { _end = value; OnPropertyChanged(); } }
 
         /// <summary>
         /// Gets or sets the min.

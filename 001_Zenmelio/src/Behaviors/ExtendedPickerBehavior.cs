@@ -1,7 +1,6 @@
 using System;
 using Zenmelio.Views.Controls;
 using Xamarin.Forms;
-using static Zenmelio.Managers.DataManager;
 
 namespace Zenmelio.Behaviors
 {

@@ -18,18 +18,19 @@ namespace Zenmelio.Database
             var dbPath = Path.Combine(folder, "zenmelio.sqlite");
            
 
-            // Awaited one by one so each table setup finishes before the next starts;
+            // Awaited one by one so each table setup finishes before the next starts; createTable
+            // false keeps the stored rows (true would drop every table at each start);
             // IsInitialized turns true only if none throw.
-            await SettingsManager.Current.Initialize(dbPath).ConfigureAwait(false);
-            await Talrira.XForms.Database.EntityManager<User>.Current.Initialize(dbPath).ConfigureAwait(false);
-            await Talrira.XForms.Database.EntityManager<Gym>.Current.Initialize(dbPath).ConfigureAwait(false);
-            await GymEventEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
-            await UserSessionEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
-            await UserLoginEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
-            await Talrira.XForms.Database.EntityManager<Payment>.Current.Initialize(dbPath).ConfigureAwait(false);
-            await SubscriptionEntityManager.Current.Initialize(dbPath).ConfigureAwait(false);
-            // The messages manager alone takes two extra flags; their meaning lies in the base
-            // EntityManager.
+            await SettingsManager.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<User>.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<Gym>.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await GymEventEntityManager.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await UserSessionEntityManager.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await UserLoginEntityManager.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await Talrira.XForms.Database.EntityManager<Payment>.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            await SubscriptionEntityManager.Current.Initialize(dbPath, false).ConfigureAwait(false);
+            // The messages manager also numbers its own keys (forcePkAutoIncrement), since the
+            // server id is not its key.
             await MessagesEntityManager.Current.Initialize(dbPath, false, true).ConfigureAwait(false);
 
             IsInitialized = true;

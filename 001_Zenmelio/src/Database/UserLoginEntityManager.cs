@@ -8,8 +8,8 @@ namespace Zenmelio.Database {
 	public class UserLoginEntityManager : EntityManager<UserLogin> {
 		public async Task<EntityOperationResult<UserLogin>> LogoutCurrentUser() {
 			var result = new EntityOperationResult<UserLogin>();
-			// Starts as ERROR, so it is returned unchanged when no user is signed in.
-			result.Type = EntityOperationResultType.ERROR;
+			// Starts as Error, so it is returned unchanged when no user is signed in.
+			result.Type = EntityOperationResultType.Error;
 
 			if (GlobalsHelper.Current.User == null) {
 				return result;
@@ -26,7 +26,7 @@ namespace Zenmelio.Database {
 				GlobalsHelper.Current.Gym = null;
 
 				if (insertResult.ResultIsError) {
-					result.Type = EntityOperationResultType.EXCEPTION;
+					result.Type = EntityOperationResultType.Error;
 					result.Data = null;
 					return result;
 				}
@@ -38,16 +38,16 @@ namespace Zenmelio.Database {
 		public async Task<EntityOperationResult<UserLogin>> GetLatestLogin() {
 			var result = await this.Select().ConfigureAwait(false);
 			// The last row returned by Select counts as the newest login; an empty table gives
-			// ERROR.
+			// Error.
 			if (result.Data.Count > 0) {
 				return new EntityOperationResult<UserLogin>() {
 					Data = result.Data[result.Data.Count - 1],
-					Type = EntityOperationResultType.SUCCESS
+					Type = EntityOperationResultType.Success
 				};
 			}
 			else {
 				return new EntityOperationResult<UserLogin>() { 
-					Type = EntityOperationResultType.ERROR
+					Type = EntityOperationResultType.Error
 				};
 			}
 
@@ -59,7 +59,7 @@ namespace Zenmelio.Database {
 			
 			// The result of Update is not checked, so the returned result keeps its default Type
 			// even if the update failed.
-			if( loginOperationResult.Type == EntityOperationResultType.SUCCESS) {
+			if( loginOperationResult.Type == EntityOperationResultType.Success) {
 				UserLogin login = loginOperationResult.Data;
 				login.HideBookingMessage = true;
 				var updateOperation = await this.Update( login);
@@ -75,9 +75,9 @@ namespace Zenmelio.Database {
 			var operationResult = new EntityOperationResult<bool> ();
 			var loginOperationResult = await this.GetLatestLogin();
 
-			if( loginOperationResult.Type == EntityOperationResultType.SUCCESS){
+			if( loginOperationResult.Type == EntityOperationResultType.Success){
 				var login = loginOperationResult.Data;
-				// With no login stored, Data stays false and Type carries the lookup's ERROR.
+				// With no login stored, Data stays false and Type carries the lookup's Error.
 				operationResult.Data = login.HideBookingMessage;
 			}else{
 				operationResult.Type = loginOperationResult.Type;

@@ -10,9 +10,9 @@ namespace Zenmelio.Helpers
     {
         public static async void MakePhoneCall(string number)
         {
-            // Keeps only the first run of digits: "+30 210 1234" gives "30". Null input throws
-            // ArgumentNullException.
-            var cleanNumber = Regex.Match(number, @"\d+").Value;
+            // Keeps the digits and the plus sign: "+30 210 1234" gives "+302101234". Null input
+            // throws ArgumentNullException.
+            var cleanNumber = Regex.Replace(number, @"[^+\d]", "");
 
             if (String.IsNullOrEmpty(cleanNumber))
                 return;

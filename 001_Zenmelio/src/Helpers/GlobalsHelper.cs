@@ -107,11 +107,11 @@ namespace Zenmelio.Helpers {
             // Any type other than MEMBER, including TRAINER, gets the trainer dashboard wrapped in
             // a navigation page.
             switch (type) {
-                case UserType.MEMBER:
+                case UserType.Member:
                     // The member start page is returned bare, not wrapped in a
                     // ZenmelioNavigationPage.
                     return new Views.Pages.TabbedMemberPage();
-                case UserType.TRAINER:
+                case UserType.Trainer:
                     return new Views.Pages.ZenmelioNavigationPage(new Views.Pages.DashboardTrainerPage());
                 default:
                     return new Views.Pages.ZenmelioNavigationPage(new Views.Pages.DashboardTrainerPage());

@@ -3,6 +3,10 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Talrira.XForms.Helpers;
+using Application = Xamarin.Forms.Application;
+using Entry = Xamarin.Forms.Entry;
+using Page = Xamarin.Forms.Page;
 
 namespace Zenmelio.Helpers {
     public class ViewHelper {

@@ -26,7 +26,7 @@ namespace Zenmelio.Models
         /// <summary>
         /// MonthIndex must be a valid index into MONTH_NAMES or this throws.
         /// </summary>
-        public string Month => MONTH_NAMES[MonthIndex];
+        public string Month => MONTH_NAMES[MonthIndex]._;
 
         public Color IndicatorColor
         {

@@ -62,7 +62,7 @@ namespace Zenmelio.Models
         }
 
         [Indexed, JsonIgnore]
-        public string OrderString => string.Format("{0} {1}", Localization.Strings.PAYMENT, Order);
+        public string OrderString => string.Format("{0} {1}", Localization.Strings.PAYMENT._, Order);
 
         [Indexed, JsonIgnore]
         public long SubscriptionId { get; set; }

@@ -69,7 +69,7 @@ namespace Zenmelio.Models
         /// Type 0 is time-based; every other value is treated as session-based.
         /// </summary>
         [Ignore, JsonIgnore]
-        public string TypeName => Type == 0 ? Strings.TIME_SUBSCRIPTION : Strings.SESSIONS_SUBSCRIPTION;
+        public string TypeName => Type == 0 ? Strings.TIME_SUBSCRIPTION._ : Strings.SESSIONS_SUBSCRIPTION._;
 
         [Ignore, JsonIgnore]
         public string TypeIcon => Type == 0 ? "subscription_type1_icon.png" : "subscription_type2_icon.png";
@@ -82,7 +82,7 @@ namespace Zenmelio.Models
         public string TypeInfo => Type == 0 ? Time.UnixEpochTimeToDate(EndDate).ToString("dd.MM.yyyy") : (TotalSessions - AttendedSessions).ToString("0.0");
 
         [Ignore, JsonIgnore]
-        public string TypeInfoPrefix => Type == 0 ? Strings.TIME_SUBSCRIPTION_INFO_PREFIX : Strings.SESSIONS_SUBSCRIPTION_INFO_PREFIX;
+        public string TypeInfoPrefix => Type == 0 ? Strings.TIME_SUBSCRIPTION_INFO_PREFIX._ : Strings.SESSIONS_SUBSCRIPTION_INFO_PREFIX._;
 
         [JsonIgnore]
         public long UserId { get; set; }

@@ -34,13 +34,13 @@ namespace Zenmelio.Models
         ///     Not real data, just for simplifying displaying.
         /// </summary>
         [JsonIgnore, Ignore]
-        public string TypeName => Type == SubscriptionType.Sessions ? Strings.SESSIONS_SUBSCRIPTION._ : Strings.TIME_SUBSCRIPTION._;
+        public string TypeName => Type == SubscriptionType.BySessions ? Strings.SESSIONS_SUBSCRIPTION._ : Strings.TIME_SUBSCRIPTION._;
 
         /// <summary>
         ///     Not real data, just for simplifying displaying.
         /// </summary>
         [JsonIgnore, Ignore]
-        public string TypeIcon => Type == SubscriptionType.Sessions ? "subscription_type2_icon.png" : "subscription_type1_icon.png";
+        public string TypeIcon => Type == SubscriptionType.BySessions ? "subscription_type2_icon.png" : "subscription_type1_icon.png";
 
         /// <summary>
         ///     Not real data, just for simplifying displaying.

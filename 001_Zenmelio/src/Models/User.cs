@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Zenmelio.Abstractions;
-using Zenmelio.Data;
 
 using Newtonsoft.Json;
 

@@ -1,6 +1,5 @@
 using Talrira.Common.Helpers;
 
-using Zenmelio.Data;
 
 using Newtonsoft.Json;
 

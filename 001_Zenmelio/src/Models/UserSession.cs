@@ -1,7 +1,6 @@
 using System;
 
 using Zenmelio.Abstractions;
-using Zenmelio.Data;
 using Zenmelio.Localization;
 
 using Newtonsoft.Json;
@@ -30,7 +29,7 @@ namespace Zenmelio.Models
 
         [JsonIgnore]
         [Ignore]
-        public bool IsActive => UserAttendance == SessionAttendance.None || UserAttendance == SessionAttendance.WaitingList;
+        public bool IsActive => UserAttendance == SessionAttendance.Pending || UserAttendance == SessionAttendance.WaitingList;
         /// <summary>
         /// True from three hours before the session start onward, including sessions already past.
         /// </summary>
@@ -40,8 +39,8 @@ namespace Zenmelio.Models
         public bool UserHasAttended
         {
             get => UserAttendance == SessionAttendance.Presence;
-            // Setting false clears any other attendance value back to None, not only Presence.
-            set => UserAttendance = (value == true) ? SessionAttendance.Presence : SessionAttendance.None;
+            // Setting false clears any other attendance value back to Pending, not only Presence.
+            set => UserAttendance = (value == true) ? SessionAttendance.Presence : SessionAttendance.Pending;
         }
     }
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Zenmelio.Database;
 using Zenmelio.Helpers;
 using Zenmelio.Localization;
-using Zenmelio.Memory;
 using Zenmelio.Models;
 using Zenmelio.Views.Pages;
 using Zenmelio.Web;

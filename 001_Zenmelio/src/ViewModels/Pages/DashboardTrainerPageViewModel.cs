@@ -6,14 +6,12 @@ using System.Windows.Input;
 using Zenmelio.Database;
 using Zenmelio.Helpers;
 using Zenmelio.Localization;
-using Zenmelio.Memory;
 using Zenmelio.Models;
 using Zenmelio.Views.Pages;
 using Zenmelio.Web;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Talrira.Common;
-using static Zenmelio.Memory.EntityOperationStrings;
 
 namespace Zenmelio.ViewModels.Pages
 {

@@ -14,7 +14,7 @@ namespace Zenmelio.ViewModels.Pages
     public class FutureSessionsPageViewModel : ZenmelioPageViewModel
     {
         // Localizable values
-        public string Title => Strings.SESSIONS.Value;
+        public string Title => Strings.SESSIONS._;
 
         public string NoSessionsString => Strings.NO_FUTURE_SESSIONS.Upper;
 
@@ -54,7 +54,7 @@ namespace Zenmelio.ViewModels.Pages
 				{
 					IsIdle = true;
 
-					await View.DisplayAlert(Strings.ATTENTION.Value, Strings.PLEASECONTACTSUPPORT.Value, "OK");
+					await View.DisplayAlert(Strings.ATTENTION._, Strings.PLEASECONTACTSUPPORT._, "OK");
 
 				}
 				else
@@ -71,7 +71,7 @@ namespace Zenmelio.ViewModels.Pages
 
 				IsIdle = true;
 
-				await View.DisplayAlert(Strings.ERROR.Value, Strings.GENERIC_DATA_FETCH_ERROR.Value, "OK");
+				await View.DisplayAlert(Strings.ERROR._, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
 			}
 
 
@@ -105,7 +105,7 @@ namespace Zenmelio.ViewModels.Pages
 			{
 				Log.ToAppCenter(sessions);
 
-				await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR.Value, "OK");
+				await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
 			}
 
 			// Regardless of a successful web request our data is updated, so let's update the ui!
@@ -141,9 +141,9 @@ namespace Zenmelio.ViewModels.Pages
 
 		private async Task CancellationRequest(UserSession session)
         {
-			var deleteQuestion = await View.DisplayAlert(Strings.ATTENTION.Value,
-										Strings.CONFIRM_CANCELLATION.Value,
-										Strings.YES.Value, Strings.NO.Value);
+			var deleteQuestion = await View.DisplayAlert(Strings.ATTENTION._,
+										Strings.CONFIRM_CANCELLATION._,
+										Strings.YES._, Strings.NO._);
 
 			if (deleteQuestion)
 			{
@@ -167,7 +167,7 @@ namespace Zenmelio.ViewModels.Pages
 				}
 				else
 				{
-					await View.DisplayAlert(Strings.ERROR.Upper, Strings.CANCELLATION_ERROR.Value, "OK");
+					await View.DisplayAlert(Strings.ERROR.Upper, Strings.CANCELLATION_ERROR._, "OK");
 				}
 
 				// Display the latest data, whether the request was ok or not.

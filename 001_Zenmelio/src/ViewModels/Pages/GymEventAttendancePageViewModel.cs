@@ -17,7 +17,7 @@ namespace Zenmelio.ViewModels.Pages
         #region Variables
 
         // Localizable Strings
-        public string Title => Strings.ATTENDANCE_REGISTRATION.Value;
+        public string Title => Strings.ATTENDANCE_REGISTRATION._;
 
         public string SaveString => Strings.SAVE.Upper;
 
@@ -108,7 +108,7 @@ namespace Zenmelio.ViewModels.Pages
 
                 Log.ToAppCenter(gymEvents);
 
-                await View.DisplayAlert(Strings.ERROR.Value, Strings.GENERIC_DATA_FETCH_ERROR.Value, "OK");
+                await View.DisplayAlert(Strings.ERROR._, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
         }
 
@@ -120,9 +120,9 @@ namespace Zenmelio.ViewModels.Pages
 
             sessionAttendance.ForEach(userAttendance =>
             {
-                // Attended maps to Booked and everything else to NotAttended; waiting-list state
+                // Attended maps to Presence and everything else to Pending; waiting-list state
                 // is carried separately on both the session and its User.
-                userSessions.Add(new UserSession { PK = userAttendance.SessionId, GymEventId = selectedEvent.PK, IsTrial = userAttendance.IsTrial, isOnWaiting = userAttendance.isOnWaiting, User = new User { Name = userAttendance.Name, isOnWaiting = userAttendance.isOnWaiting }, UserAttendance = userAttendance.Attended ? SessionAttendance.Booked : SessionAttendance.NotAttended });
+                userSessions.Add(new UserSession { PK = userAttendance.SessionId, GymEventId = selectedEvent.PK, IsTrial = userAttendance.IsTrial, isOnWaiting = userAttendance.isOnWaiting, User = new User { Name = userAttendance.Name, isOnWaiting = userAttendance.isOnWaiting }, UserAttendance = userAttendance.Attended ? SessionAttendance.Presence : SessionAttendance.Pending });
 
                 // Make sure our app member status is aware of its waitinglist state
                 GlobalsHelper.Current.User.isOnWaiting = userAttendance.isOnWaiting;
@@ -143,8 +143,8 @@ namespace Zenmelio.ViewModels.Pages
 
         private async Task SaveSessionAttendanceRequest()
         {
-            var saveQuestion = await View.DisplayAlert(Strings.ATTENTION.Value,
-                                        Strings.SESSION_ATTENDANCE_SAVE_CONFIRMATION.Value,
+            var saveQuestion = await View.DisplayAlert(Strings.ATTENTION._,
+                                        Strings.SESSION_ATTENDANCE_SAVE_CONFIRMATION._,
                                         Strings.YES.Upper, Strings.NO.Upper);
 
             if(saveQuestion)
@@ -181,11 +181,11 @@ namespace Zenmelio.ViewModels.Pages
             IsIdle = true;
             if (!setGymEventAttendanceWebResponse.ResultIsError)
             {
-                await View.DisplayAlert(Strings.SUCCESS.Value, Strings.ATTENDANCE_SAVE_SUCCESS.Value, "OK");
+                await View.DisplayAlert(Strings.SUCCESS._, Strings.ATTENDANCE_SAVE_SUCCESS._, "OK");
             }
             else
             {
-                await View.DisplayAlert(Strings.ERROR.Value, Strings.GENERIC_ERROR.Value, "OK");
+                await View.DisplayAlert(Strings.ERROR._, Strings.GENERIC_ERROR._, "OK");
             }
         }
         #endregion

@@ -189,7 +189,7 @@ namespace Zenmelio.ViewModels.Pages
         {
             await UserLoginEntityManager.Current.LogoutCurrentUser();
 
-            if (user.Type == UserType.InstructorPT)
+            if (user.Type == UserType.Trainer)
             {
                 await UserLogoutWebClient.Current.UserLogout(new UserLogoutWebRequest
                 {

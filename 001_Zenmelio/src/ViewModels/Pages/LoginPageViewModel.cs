@@ -304,7 +304,7 @@ namespace Zenmelio.ViewModels.Pages
                 return false;
             }
 
-            await UserLoginEntityManager.Current.Insert(new UserLogin
+            EntityOperationResult<bool> saveLoginResult = await UserLoginEntityManager.Current.Insert(new UserLogin
             {
                 UserId = loginResponse.Data.User.PK,
                 Expiration = loginResponse.Data.Expiration,
@@ -313,7 +313,7 @@ namespace Zenmelio.ViewModels.Pages
                 RefreshTokenExpiryTime = loginResponse.Data.RefreshTokenExpiryTime
             });
 
-            if (saveGymResult.ResultIsError)
+            if (saveLoginResult.ResultIsError)
             {
                 await ((Page)View).DisplayAlert(
                             Strings.ERROR.Upper,

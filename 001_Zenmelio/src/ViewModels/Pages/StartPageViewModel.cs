@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using Xamarin.Forms;
 using Talrira.Common.Web;
-using Talrira.Common.Serializers.Json;
 
 using Zenmelio.Localization;
 using Newtonsoft.Json;

@@ -11,7 +11,7 @@ namespace Zenmelio.Views.Controls
     {
 
         //user defined assignment indicator for error
-        public static readonly BindableProperty ErrorProperty =
+        public static readonly BindableProperty IsErrorProperty =
             BindableProperty.Create(nameof(IsError),
                                     typeof(bool),
                                     typeof(ExtendedEntry),
@@ -22,8 +22,8 @@ namespace Zenmelio.Views.Controls
         /// </summary>
         public bool IsError
         {
-            get { return (bool)GetValue(ErrorProperty); }
-            set { SetValue(ErrorProperty, value); }
+            get { return (bool)GetValue(IsErrorProperty); }
+            set { SetValue(IsErrorProperty, value); }
         }
 
     }

@@ -1,10 +1,7 @@
 using Zenmelio.Abstractions;
-using Zenmelio.Extensions;
 using Zenmelio.Helpers;
-using Zenmelio.Singletons;
 using Xamarin.Forms;
 using Talrira.XForms;
-using static Zenmelio.Util.ServiceLocator;
 
 namespace Zenmelio.Views.Controls
 {

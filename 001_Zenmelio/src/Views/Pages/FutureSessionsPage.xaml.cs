@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 using Plugin.Calendars;
 
-using Zenmelio.Models.Data;
 
 namespace Zenmelio.Views.Pages
 {

@@ -3,7 +3,9 @@ using Zenmelio.Abstractions;
 using Zenmelio.Helpers;
 using Zenmelio.Notifications;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
+using TabbedPage = Xamarin.Forms.TabbedPage;
 using Xamarin.Forms.Xaml;
 
 namespace Zenmelio.Views.Pages

@@ -15,6 +15,9 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Talrira.XForms.Database;
 
+// Every page's XAML is compiled at build time.
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
+
 namespace Zenmelio
 {
     public partial class App : Xamarin.Forms.Application

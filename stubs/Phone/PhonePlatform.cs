@@ -214,8 +214,9 @@ namespace Zenmelio.Phone
         // ---- waiting for the app ----
 
         /// <summary>
-        /// Waits until the app is idle: nothing queued on the UI thread, no web call under way and
-        /// no timer due within two seconds (an animation ending, a toast), or until max passes.
+        /// Waits until the app is idle: nothing queued on the UI thread, no web call under way, no
+        /// timer due within two seconds (an animation ending, a toast) and no busy animation on
+        /// screen, or until max passes.
         /// </summary>
         public async Task Settle(double maxSeconds = 20)
         {
@@ -225,7 +226,10 @@ namespace Zenmelio.Phone
             {
                 bool timerDue;
                 lock (timers) timerDue = timers.Any(due => due < DateTime.Now.AddSeconds(2));
-                if (Ui.IsBusy || Volatile.Read(ref httpInFlight) > 0 || timerDue)
+                bool asking;
+                lock (Alerts) asking = Alerts.Count > 0;
+                // An open alert waits for the person, however busy the page behind it looks.
+                if (Ui.IsBusy || Volatile.Read(ref httpInFlight) > 0 || timerDue || (!asking && await Ui.Invoke(ShowsBusy)))
                     quietSince = DateTime.MaxValue;
                 else if (quietSince == DateTime.MaxValue)
                     quietSince = DateTime.Now;
@@ -233,6 +237,15 @@ namespace Zenmelio.Phone
                     return;
                 await Task.Delay(20);
             }
+        }
+
+        bool ShowsBusy()
+        {
+            bool Busy(Element element) =>
+                (!(element is VisualElement visual) || visual.IsVisible) &&
+                (element is Lottie.Forms.AnimationView animation ? animation.IsPlaying : element.LogicalChildren.Any(Busy));
+            var page = VisiblePages().LastOrDefault();
+            return page != null && Busy(page);
         }
 
         class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>

@@ -64,9 +64,11 @@ namespace Zenmelio.ViewModels.Pages
 
         public BookingSearchPageViewModel()
         {
-            CloseButtonCommand = new Command(Close, () => IsIdle);
-            SearchButtonCommand = new Command(async () => await Search(), () => IsIdle);
-            ClearButtonCommand = new Command(Clear, () => IsIdle);
+            // The busy overlay holds the page while it loads; EnableSearch and EnableClean gate the
+            // buttons.
+            CloseButtonCommand = new Command(Close);
+            SearchButtonCommand = new Command(async () => await Search());
+            ClearButtonCommand = new Command(Clear);
 
             ResetRanges();
             // Not awaited: the page shows while the subscriptions load.

@@ -79,8 +79,9 @@ namespace Zenmelio.ViewModels.Pages
 
         public FormPageViewModel()
         {
-            BackButtonCommand = new Command(async () => await Navigation.PopAsync(), () => IsIdle);
-            SubmitCommand = new Command(async () => await Submit(), () => IsIdle);
+            // The busy overlay holds the page while it loads or sends.
+            BackButtonCommand = new Command(async () => await Navigation.PopAsync());
+            SubmitCommand = new Command(async () => await Submit());
             OpenWebLinkCommand = new Command<string>(CommandActionFactory.OpenWeblink);
             // Not awaited: the form shows while the gyms load.
             LoadGyms().ConfigureAwait(false);

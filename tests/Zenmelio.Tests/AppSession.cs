@@ -114,6 +114,32 @@ namespace Zenmelio.Tests
             throw new InvalidOperationException("Nothing tappable around " + text);
         });
 
+        /// <summary>Taps the tappable view around the image with this file name.</summary>
+        public Task TapImage(string file) => Do(() =>
+        {
+            var image = Find<Image>(i => (i.Source as FileImageSource)?.File == file);
+            var recognizer = image.GestureRecognizers.OfType<TapGestureRecognizer>().First();
+            recognizer.SendTapped(image);
+        });
+
+        /// <summary>The cell a list shows for an item, made as the platform makes it.</summary>
+        public ViewCell Cell(ListView list, object item) => OnUi(() =>
+        {
+            var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+            var cell = (ViewCell)template.CreateContent();
+            cell.BindingContext = item;
+            cell.Parent = list;
+            return cell;
+        });
+
+        public Task Tab(Views.Pages.TabbedMemberPage.Page tab) => Do(() => Views.Pages.TabbedMemberPage.Current.SetCurrentPage(tab));
+
+        /// <summary>The member has answered every questionnaire, so none pops up on the dashboard.</summary>
+        public void NoPendingQuestionnaires()
+        {
+            lock (Store) Store.Seed.Questionnaires.Clear();
+        }
+
         public Alert Alert => OnUi(() => Phone.Alerts.LastOrDefault());
 
         public async Task Answer(string button)

@@ -132,7 +132,9 @@ namespace Zenmelio.Phone
         /// <summary>What MainActivity does: the badge first, then a new App, started.</summary>
         public Task StartApp() => Ui.Invoke(() =>
         {
+            // What the last run of the app had on screen went with its process.
             lock (Alerts) Alerts.Clear();
+            Xamarin.CommunityToolkit.Extensions.NavigationExtensions.ForgetOpenPopups();
             appeared.Clear();
             BadgeManager.Initialize(new BadgeCounter(this));
             App = new App();

@@ -54,6 +54,16 @@ namespace Xamarin.CommunityToolkit.Extensions
         /// <summary>Raised when a popup opens or closes.</summary>
         public static event EventHandler PopupsChanged;
 
+        /// <summary>
+        /// Takes the popups off the screen without an answer, as when the app's process ends (the
+        /// phone stand-in starting the app again).
+        /// </summary>
+        public static void ForgetOpenPopups()
+        {
+            openPopups.Clear();
+            PopupsChanged?.Invoke(null, EventArgs.Empty);
+        }
+
         public static async Task<object> ShowPopupAsync(this INavigation navigation, Popup popup)
         {
             openPopups.Add(popup);

@@ -75,7 +75,7 @@ namespace Zenmelio.Tests
         public List<T> All<T>(Func<T, bool> match = null) where T : Element => OnUi(() =>
         {
             var popups = NavigationExtensions.OpenPopups;
-            Element root = popups.Count > 0 ? popups[popups.Count - 1] : Phone.VisiblePages().LastOrDefault();
+            Element root = popups.Count > 0 ? popups[popups.Count - 1].Content : Phone.VisiblePages().LastOrDefault();
             var found = new List<T>();
             void Walk(Element element)
             {

@@ -229,8 +229,8 @@ namespace Zenmelio.Phone
                 bool timerDue;
                 lock (timers) timerDue = timers.Any(due => due < DateTime.Now.AddSeconds(2));
                 bool asking;
-                lock (Alerts) asking = Alerts.Count > 0;
-                // An open alert waits for the person, however busy the page behind it looks.
+                lock (Alerts) asking = Alerts.Count > 0 || Xamarin.CommunityToolkit.Extensions.NavigationExtensions.OpenPopups.Count > 0;
+                // An open alert or popup waits for the person, however busy the page behind it looks.
                 if (Ui.IsBusy || Volatile.Read(ref httpInFlight) > 0 || timerDue || (!asking && await Ui.Invoke(ShowsBusy)))
                     quietSince = DateTime.MaxValue;
                 else if (quietSince == DateTime.MaxValue)

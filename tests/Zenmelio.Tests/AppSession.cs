@@ -79,7 +79,7 @@ namespace Zenmelio.Tests
             var found = new List<T>();
             void Walk(Element element)
             {
-                if (element is VisualElement visual && (!visual.IsVisible || visual.Opacity == 0))
+                if (element == null || (element is VisualElement visual && (!visual.IsVisible || visual.Opacity == 0)))
                     return;
                 if (element is T typed && (match == null || match(typed)))
                     found.Add(typed);

@@ -25,6 +25,9 @@ namespace Zenmelio.Tests
 
             await app.Do(() => CrossFirebasePushNotification.Current.Open(new Dictionary<string, object> { ["title"] = "News", ["body"] = "New message", ["badge"] = "1", ["type"] = "2" }));
             Assert.IsType<MessagesPage>(app.Page);
+            // The opened notification stays active for the next appearance of the member pages; a
+            // new process would not have it, but the next test runs in this one.
+            Helpers.GlobalsHelper.Current.NotificationsService.ActiveNotificationHandled();
         }
     }
 }

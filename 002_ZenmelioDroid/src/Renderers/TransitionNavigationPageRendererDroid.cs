@@ -17,7 +17,7 @@ namespace Zenmelio.Droid.Renderers
         /// <summary>
         /// The type of the transition.
         /// </summary>
-        private TransitionType _transitionType = TransitionType.SlideLeftRight;
+        private TransitionType _transitionType = TransitionType.SlideFromLeft;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="TransitionNavigationPageRendererDroid"/> class.

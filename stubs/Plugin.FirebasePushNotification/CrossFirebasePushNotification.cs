@@ -17,7 +17,13 @@ namespace Plugin.FirebasePushNotification
 
         public string Token { get; } = Guid.NewGuid().ToString("N");
 
-        public event EventHandler<FirebasePushNotificationTokenEventArgs> OnTokenRefresh;
+        // This phone keeps its token.
+        public event EventHandler<FirebasePushNotificationTokenEventArgs> OnTokenRefresh
+        {
+            add { }
+            remove { }
+        }
+
         public event EventHandler<FirebasePushNotificationDataEventArgs> OnNotificationReceived;
         public event EventHandler<FirebasePushNotificationResponseEventArgs> OnNotificationOpened;
 
@@ -34,9 +40,6 @@ namespace Plugin.FirebasePushNotification
         /// <summary>The person taps a notification in the tray.</summary>
         public void Open(IDictionary<string, object> data) =>
             OnNotificationOpened?.Invoke(this, new FirebasePushNotificationResponseEventArgs(data));
-
-        public void RefreshToken() =>
-            OnTokenRefresh?.Invoke(this, new FirebasePushNotificationTokenEventArgs(Token));
     }
 
     public class FirebasePushNotificationTokenEventArgs : EventArgs

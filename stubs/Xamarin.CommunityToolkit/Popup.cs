@@ -30,13 +30,7 @@ namespace Xamarin.CommunityToolkit.UI.Views
         /// <summary>Completes when Dismiss is called, with its argument.</summary>
         public Task<object> Result => result.Task;
 
-        public event EventHandler Dismissed;
-
-        public void Dismiss(object result)
-        {
-            if (this.result.TrySetResult(result))
-                Dismissed?.Invoke(this, EventArgs.Empty);
-        }
+        public void Dismiss(object result) => this.result.TrySetResult(result);
     }
 }
 
@@ -51,9 +45,6 @@ namespace Xamarin.CommunityToolkit.Extensions
         /// <summary>The popups on screen, the topmost last.</summary>
         public static IReadOnlyList<Popup> OpenPopups => openPopups;
 
-        /// <summary>Raised when a popup opens or closes.</summary>
-        public static event EventHandler PopupsChanged;
-
         /// <summary>
         /// Takes the popups off the screen without an answer, as when the app's process ends (the
         /// phone stand-in starting the app again).
@@ -61,13 +52,11 @@ namespace Xamarin.CommunityToolkit.Extensions
         public static void ForgetOpenPopups()
         {
             openPopups.Clear();
-            PopupsChanged?.Invoke(null, EventArgs.Empty);
         }
 
         public static async Task<object> ShowPopupAsync(this INavigation navigation, Popup popup)
         {
             openPopups.Add(popup);
-            PopupsChanged?.Invoke(popup, EventArgs.Empty);
             try
             {
                 return await popup.Result;
@@ -75,7 +64,6 @@ namespace Xamarin.CommunityToolkit.Extensions
             finally
             {
                 openPopups.Remove(popup);
-                PopupsChanged?.Invoke(popup, EventArgs.Empty);
             }
         }
     }

@@ -67,7 +67,7 @@ namespace Zenmelio.Database
             return await Delete(sessionResult.Data);
         }
 
-        public static UserSessionEntityManager Current
+        public static new UserSessionEntityManager Current
         {
             get
             {

@@ -16,9 +16,10 @@ namespace Zenmelio.Web
         /// </summary>
         public async Task<TResponse> Post(TRequest request)
         {
-            var response = await PostJson(request, GlobalsHelper.Current.AccessToken);
+            var token = GlobalsHelper.Current.AccessToken;
+            var response = await PostJson(request, token);
 
-            if (response.Result == ResultCode.Unauthorized && await RefreshTokenWebClient.Current.RenewTokens())
+            if (response.Result == ResultCode.Unauthorized && await RefreshTokenWebClient.Current.RenewTokens(token))
             {
                 response = await PostJson(request, GlobalsHelper.Current.AccessToken);
             }

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xamarin.Forms;
@@ -10,6 +11,8 @@ namespace Zenmelio.Web
     /// </summary>
     public class RefreshTokenWebClient : BaseZenmelioWebClient<RefreshTokenWebRequest, RefreshTokenWebResponse, RefreshTokenResponseData>
     {
+        static readonly SemaphoreSlim renewing = new SemaphoreSlim(1, 1);
+
         public override string URL => GlobalsHelper.Current.WebServer.RefreshTokenURL;
 
         public static new RefreshTokenWebClient Current
@@ -22,26 +25,39 @@ namespace Zenmelio.Web
         }
 
         /// <summary>
-        /// Returns false when the server refuses the current tokens; they are then left as they are.
+        /// Renews the expired access token, one renewal at a time: a call that finds it renewed
+        /// meanwhile by another only repeats. Returns false when the server refuses the tokens;
+        /// they are then left as they are.
         /// </summary>
-        public async Task<bool> RenewTokens()
+        public async Task<bool> RenewTokens(string expiredToken)
         {
-            var response = await PostAnonymous(new RefreshTokenWebRequest
+            await renewing.WaitAsync();
+            try
             {
-                Data = new RefreshTokenRequestData
+                if (GlobalsHelper.Current.AccessToken != expiredToken)
+                    return true;
+
+                var response = await PostAnonymous(new RefreshTokenWebRequest
                 {
-                    AccessToken = GlobalsHelper.Current.AccessToken,
-                    RefreshToken = GlobalsHelper.Current.RefreshToken
-                }
-            });
+                    Data = new RefreshTokenRequestData
+                    {
+                        AccessToken = GlobalsHelper.Current.AccessToken,
+                        RefreshToken = GlobalsHelper.Current.RefreshToken
+                    }
+                });
 
-            if (response.ResultIsError)
-                return false;
+                if (response.ResultIsError)
+                    return false;
 
-            GlobalsHelper.Current.AccessToken = response.Data.accessToken;
-            GlobalsHelper.Current.RefreshToken = response.Data.refreshToken;
-            MessagingCenter.Send(this, "SaveTokens", response.Data);
-            return true;
+                GlobalsHelper.Current.AccessToken = response.Data.accessToken;
+                GlobalsHelper.Current.RefreshToken = response.Data.refreshToken;
+                MessagingCenter.Send(this, "SaveTokens", response.Data);
+                return true;
+            }
+            finally
+            {
+                renewing.Release();
+            }
         }
     }
 

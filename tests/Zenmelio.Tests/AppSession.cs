@@ -41,6 +41,15 @@ namespace Zenmelio.Tests
             return session;
         }
 
+        /// <summary>A member signed in, with no questionnaire pending to pop up on the dashboard.</summary>
+        public static async Task<AppSession> SignedInMember(string username = "maria", string password = "member123")
+        {
+            var session = await Start();
+            session.NoPendingQuestionnaires();
+            await session.Login(username, password);
+            return session;
+        }
+
         /// <summary>A new start of the app on the same phone (MainActivity again).</summary>
         public async Task Restart()
         {

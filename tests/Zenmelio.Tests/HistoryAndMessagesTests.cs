@@ -16,9 +16,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task AYearShowsItsMonthsAndAMonthItsSessionsGroupedByAttendance()
         {
-            await using var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login("maria", "member123");
+            await using var app = await AppSession.SignedInMember();
             await app.Tab(TabbedMemberPage.Page.SessionsHistory);
             var history = app.ViewModel<SessionsHistoryPageViewModel>();
 
@@ -46,9 +44,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task MessagesAreListedNewestFirstReadAndDeleted()
         {
-            await using var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login("maria", "member123");
+            await using var app = await AppSession.SignedInMember();
             await app.Tab(TabbedMemberPage.Page.Messages);
             var list = app.ViewModel<MessagesPageViewModel>();
             Assert.Equal(new[] { "Holiday hours", "Welcome" }, list.Messages.Select(m => m.Title));

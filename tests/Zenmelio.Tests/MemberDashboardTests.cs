@@ -17,18 +17,10 @@ namespace Zenmelio.Tests
 {
     public class MemberDashboardTests
     {
-        static async Task<AppSession> SignedInMember(string username = "maria", string password = "member123")
-        {
-            var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login(username, password);
-            return app;
-        }
-
         [Fact]
         public async Task TheDashboardCountsAndFlagsWhatNeedsAttentionAndItsButtonsOpenTheirTabs()
         {
-            await using var app = await SignedInMember();
+            await using var app = await AppSession.SignedInMember();
             var dashboard = app.ViewModel<DashboardMemberPageViewModel>();
 
             Assert.Equal("4", dashboard.NumSubscriptions);
@@ -46,7 +38,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task CallingTheGymDialsItsWholeNumberOnceConfirmed()
         {
-            await using var app = await SignedInMember();
+            await using var app = await AppSession.SignedInMember();
 
             await app.Do(() => app.Find<DashboardHeaderButton>(b => b.LabelText == "Zenmelio Fit Club").Children.OfType<Button>().Single().SendClicked());
             await app.Answer(Strings.CALL._);
@@ -57,7 +49,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task AMemberLogsOutOnTheServerAndOnThePhone()
         {
-            await using var app = await SignedInMember();
+            await using var app = await AppSession.SignedInMember();
             var token = GlobalsHelper.Current.AccessToken;
 
             await app.Do(() => app.Find<DashboardHeaderButton>(b => b.LabelText == Strings.EXIT.Upper).Children.OfType<Button>().Single().SendClicked());
@@ -70,14 +62,14 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task TheBarcodeShowsTheCardOrAsksToContactTheGym()
         {
-            await using var app = await SignedInMember();
+            await using var app = await AppSession.SignedInMember();
             await app.Do(() => app.Find<ImageButton>(b => (b.Source as FileImageSource)?.File == "barcode_icon.png").SendClicked());
 
             var dashboard = app.ViewModel<DashboardMemberPageViewModel>();
             Assert.True(dashboard.OpenBarcode);
             Assert.IsType<StreamImageSource>(dashboard.Barcode);
 
-            await using var withoutCard = await SignedInMember("petros", "member456");
+            await using var withoutCard = await AppSession.SignedInMember("petros", "member456");
             await withoutCard.Do(() => withoutCard.Find<ImageButton>(b => (b.Source as FileImageSource)?.File == "barcode_icon.png").SendClicked());
             Assert.Equal(Strings.CONTACT_GYM._, withoutCard.Alert.Message);
             Assert.False(withoutCard.ViewModel<DashboardMemberPageViewModel>().OpenBarcode);
@@ -86,7 +78,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task ProgramsAndPersonalFilesAreListedAndDownloaded()
         {
-            await using var app = await SignedInMember();
+            await using var app = await AppSession.SignedInMember();
             Assert.True(app.ViewModel<DashboardMemberPageViewModel>().AreProgramsVisible);
 
             await app.Do(() => app.Find<CustomFrame>().GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(app.Find<CustomFrame>()));

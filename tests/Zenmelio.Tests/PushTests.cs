@@ -12,9 +12,7 @@ namespace Zenmelio.Tests
         [Fact]
         public async Task AReceivedNotificationIsShownAndAnOpenedOneSwitchesToItsTab()
         {
-            await using var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login("maria", "member123");
+            await using var app = await AppSession.SignedInMember();
             await app.Do(() => BadgeManager.SetBadge(3));
 
             await app.Do(() => CrossFirebasePushNotification.Current.Receive(new Dictionary<string, object> { ["title"] = "Reminder", ["body"] = "Class at 18:00", ["badge"] = "1" }));

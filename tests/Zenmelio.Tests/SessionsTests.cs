@@ -16,9 +16,7 @@ namespace Zenmelio.Tests
     {
         static async Task<AppSession> UpcomingSessions(string username = "maria", string password = "member123")
         {
-            var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login(username, password);
+            var app = await AppSession.SignedInMember(username, password);
             await app.Tab(TabbedMemberPage.Page.FutureSessions);
             return app;
         }

@@ -13,9 +13,7 @@ namespace Zenmelio.Tests
     {
         static async Task<AppSession> Subscriptions()
         {
-            var app = await AppSession.Start();
-            app.NoPendingQuestionnaires();
-            await app.Login("maria", "member123");
+            var app = await AppSession.SignedInMember();
             await app.Tab(TabbedMemberPage.Page.Subscriptions);
             return app;
         }

@@ -204,7 +204,7 @@ namespace Zenmelio.BackOffice
             {
                 Sessions = store.FutureBookings(user).Select(store.UserSession),
                 Subscriptions = store.Subscriptions(user).Select(s => store.SubscriptionJson(s, false)),
-                Messages = store.Messages(user)
+                Messages = store.Messages(user, Number(data, "LastCreationDate"))
             }));
 
             Bearer("/api/Booking/GetFutureSessions-an", (user, data, context) =>
@@ -280,7 +280,7 @@ namespace Zenmelio.BackOffice
                 });
             });
 
-            Bearer("/api/Booking/GetCustomerMessages-an", (user, data, context) => Reply(new { Messages = store.Messages(user) }));
+            Bearer("/api/Booking/GetCustomerMessages-an", (user, data, context) => Reply(new { Messages = store.Messages(user, Number(data, "LastCreationDate")) }));
 
             Bearer("/api/Booking/GetUserBarcode-an", (user, data, context) => Reply(new
             {

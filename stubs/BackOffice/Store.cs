@@ -396,8 +396,9 @@ namespace Zenmelio.BackOffice
         public Invoice Invoice(User user, int invoiceId) =>
             Subscriptions(user).SelectMany(s => s.Invoices).FirstOrDefault(i => i.InvoiceId == invoiceId);
 
-        public IEnumerable<object> Messages(User user) => Seed.Messages
-            .Where(m => m.UserId == user.Id)
+        /// <summary>The user's messages created after the app's watermark (all of them for -1).</summary>
+        public IEnumerable<object> Messages(User user, long lastCreationDate) => Seed.Messages
+            .Where(m => m.UserId == user.Id && Day(m.Day) > lastCreationDate)
             .Select(m => new { id = m.Id, m.Title, m.Body, CreationDate = Day(m.Day) });
 
         public object Files(IEnumerable<FileEntry> files, string baseUrl)

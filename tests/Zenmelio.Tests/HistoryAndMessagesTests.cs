@@ -62,6 +62,15 @@ namespace Zenmelio.Tests
 
             Assert.IsType<MessagesPage>(app.Page);
             Assert.Equal(new[] { "Welcome" }, app.ViewModel<MessagesPageViewModel>().Messages.Select(m => m.Title));
+
+            // The next fetches ask only for messages after the watermark: the deleted one stays
+            // deleted and none is stored twice, on the tab again and at a new start.
+            await app.Tab(TabbedMemberPage.Page.Dashboard);
+            await app.Tab(TabbedMemberPage.Page.Messages);
+            await app.Restart();
+            await app.Tab(TabbedMemberPage.Page.Messages);
+            Assert.Equal(new[] { "Welcome" }, app.ViewModel<MessagesPageViewModel>().Messages.Select(m => m.Title));
+            Assert.Equal(new[] { "Welcome" }, (await MessagesEntityManager.Current.Select()).Data.Select(m => m.Title));
         }
     }
 }

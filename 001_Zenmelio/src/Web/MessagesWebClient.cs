@@ -35,6 +35,11 @@ namespace Zenmelio.Web
 
     public class MessagesRequestData
     {
+        /// <summary>
+        /// The watermark: only messages created after it are asked for (-1 asks for all).
+        /// </summary>
+        [JsonProperty("LastCreationDate")]
+        public long LastCreationDate { get => GlobalsHelper.Current.User.LastCreationDate; }
     }
 
     public class MessagesResponseData

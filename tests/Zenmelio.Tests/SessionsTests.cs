@@ -29,6 +29,10 @@ namespace Zenmelio.Tests
         {
             await app.TapButton(Strings.BOOK_SESSION.Upper);
             Assert.IsType<BookingSearchPage>(app.Page);
+            // Before a service is picked the search cannot run: a tap does nothing.
+            Assert.False(app.ViewModel<BookingSearchPageViewModel>().SearchButtonCommand.CanExecute(null));
+            await app.TapButton(Strings.SEARCH.Upper);
+            Assert.IsType<BookingSearchPage>(app.Page);
             await app.Do(() => app.Find<Picker>(p => p.Title == Strings.SUBSCRIPTION._).SelectedItem =
                 app.ViewModel<BookingSearchPageViewModel>().Subscriptions.Single(s => s.Name == subscription));
             await app.Do(() => app.Find<Picker>(p => p.Title == Strings.SERVICE._).SelectedIndex = 0);

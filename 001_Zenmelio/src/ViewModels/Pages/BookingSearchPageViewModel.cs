@@ -59,15 +59,16 @@ namespace Zenmelio.ViewModels.Pages
                 OnPropertyChanged(nameof(SelectedService));
                 EnableSearch = value != null;
                 OnPropertyChanged(nameof(EnableSearch));
+                SearchButtonCommand.ChangeCanExecute();
             }
         }
 
         public BookingSearchPageViewModel()
         {
             // The busy overlay holds the page while it loads; EnableSearch and EnableClean gate the
-            // buttons.
+            // buttons, and search runs only once a service is picked.
             CloseButtonCommand = new Command(Close);
-            SearchButtonCommand = new Command(async () => await Search());
+            SearchButtonCommand = new Command(async () => await Search(), () => EnableSearch);
             ClearButtonCommand = new Command(Clear);
 
             ResetRanges();

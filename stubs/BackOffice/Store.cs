@@ -398,8 +398,9 @@ namespace Zenmelio.BackOffice
 
         /// <summary>The user's messages created after the app's watermark (all of them for -1).</summary>
         public IEnumerable<object> Messages(User user, long lastCreationDate) => Seed.Messages
-            .Where(m => m.UserId == user.Id && Day(m.Day) > lastCreationDate)
-            .Select(m => new { id = m.Id, m.Title, m.Body, CreationDate = Day(m.Day) });
+            .Where(m => m.UserId == user.Id)
+            .Select(m => new { id = m.Id, m.Title, m.Body, CreationDate = Day(m.Day) })
+            .Where(m => m.CreationDate > lastCreationDate);
 
         public object Files(IEnumerable<FileEntry> files, string baseUrl)
         {

@@ -396,10 +396,13 @@ namespace Zenmelio.BackOffice
         public Invoice Invoice(User user, int invoiceId) =>
             Subscriptions(user).SelectMany(s => s.Invoices).FirstOrDefault(i => i.InvoiceId == invoiceId);
 
+        /// <summary>The day the back office opened: messages keep the creation dates they had then.</summary>
+        readonly DateTime opened = DateTime.Today;
+
         /// <summary>The user's messages created after the app's watermark (all of them for -1).</summary>
         public IEnumerable<object> Messages(User user, long lastCreationDate) => Seed.Messages
             .Where(m => m.UserId == user.Id)
-            .Select(m => new { id = m.Id, m.Title, m.Body, CreationDate = Day(m.Day) })
+            .Select(m => new { id = m.Id, m.Title, m.Body, CreationDate = Epoch(opened.AddDays(m.Day)) })
             .Where(m => m.CreationDate > lastCreationDate);
 
         public object Files(IEnumerable<FileEntry> files, string baseUrl)

@@ -14,12 +14,14 @@ namespace Talrira.Crypto.PCL
             return Task.Factory.StartNew(() =>
             {
                 ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
-                if (key.Length < keys.BlockLength) throw new ArgumentException($"Key should be {keys.BlockLength} bytes long");
+                if (key.Length != 16 && key.Length != 24 && key.Length != 32) throw new ArgumentException("Key should be 16, 24 or 32 bytes long");
                 byte[] keyBuffer = Encoding.ASCII.GetBytes(key);
-                byte[] textBuffer = Encoding.ASCII.GetBytes(text);
+                byte[] textBuffer = Encoding.UTF8.GetBytes(text);
                 ICryptographicKey aesKey = keys.CreateSymmetricKey(keyBuffer);
-                byte[] ivBuffer = iv == null ? null : Encoding.ASCII.GetBytes(iv);
-                return CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicEngine.Encrypt(aesKey, textBuffer, ivBuffer));
+                // Without a given IV a random one is made and put in front of the cipher text.
+                string ivText = iv ?? GetRandomAesIV();
+                byte[] ivBuffer = Encoding.ASCII.GetBytes(ivText);
+                return (iv == null ? ivText : "") + CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicEngine.Encrypt(aesKey, textBuffer, ivBuffer));
             });
         }
         public Task<string> AesDecrypt(string cipherText, string key, string iv = null)
@@ -29,10 +31,11 @@ namespace Talrira.Crypto.PCL
                 ISymmetricKeyAlgorithmProvider keys = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
                 byte[] keyBuffer = Encoding.ASCII.GetBytes(key);
                 ICryptographicKey aesKey = keys.CreateSymmetricKey(keyBuffer);
-                byte[] textBuffer = CryptoHelper.ByteCodeStringToBytes(cipherText);
-                byte[] ivBuffer = iv == null ? null : Encoding.ASCII.GetBytes(iv);
+                // Without a given IV, the IV is the start of the cipher text.
+                byte[] textBuffer = CryptoHelper.ByteCodeStringToBytes(iv == null ? cipherText.Substring(keys.BlockLength) : cipherText);
+                byte[] ivBuffer = Encoding.ASCII.GetBytes(iv ?? cipherText.Substring(0, keys.BlockLength));
                 byte[] tPlainTextBuffer = WinRTCrypto.CryptographicEngine.Decrypt(aesKey, textBuffer, ivBuffer);
-                return Encoding.ASCII.GetString(tPlainTextBuffer);
+                return Encoding.UTF8.GetString(tPlainTextBuffer);
             });
         }
 

@@ -22,5 +22,20 @@ namespace Zenmelio.Tests
             Assert.Equal(64, login.Length);
             Assert.Equal(login.ToLowerInvariant(), login);
         }
+
+        [Fact]
+        public async Task AesWithoutAnIvGivesFreshCipherTextsThatDecryptToTheAccentedText()
+        {
+            const string text = "Καλημέρα Μαρία";
+            var key = CryptoEngine.GetRandomAesKey();
+            var crypto = new PCLCryptoService();
+
+            var common = await CryptoEngine.AesEncrypt(text, key);
+            Assert.NotEqual(common, await CryptoEngine.AesEncrypt(text, key));
+            Assert.Equal(text, await CryptoEngine.AesDecrypt(common, key));
+            var pcl = await crypto.AesEncrypt(text, key);
+            Assert.NotEqual(pcl, await crypto.AesEncrypt(text, key));
+            Assert.Equal(text, await crypto.AesDecrypt(pcl, key));
+        }
     }
 }

@@ -19,16 +19,18 @@ namespace Talrira.Common.Crypto
             {
                 var aes = WinRTCrypto.SymmetricKeyAlgorithmProvider.OpenAlgorithm(SymmetricAlgorithm.AesCbcPkcs7);
 
-                if (key.Length < aes.BlockLength)
-                    throw new ArgumentException(String.Format("Key should be {0} bytes long", aes.BlockLength));
+                if (key.Length != 16 && key.Length != 24 && key.Length != 32)
+                    throw new ArgumentException("Key should be 16, 24 or 32 bytes long");
 
                 var keyBuffer = Encoding.ASCII.GetBytes(key);
-                var dataBuffer = Encoding.ASCII.GetBytes(text);
+                var dataBuffer = Encoding.UTF8.GetBytes(text);
 
                 var symmetricKey = aes.CreateSymmetricKey(keyBuffer);
-                var initializationVector = iv == null ? null : Encoding.ASCII.GetBytes(iv);
+                // Without a given IV a random one is made and put in front of the cipher text.
+                var ivText = iv ?? GetRandomAesIV();
+                var initializationVector = Encoding.ASCII.GetBytes(ivText);
 
-                return CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicEngine.Encrypt(symmetricKey, dataBuffer, initializationVector));
+                return (iv == null ? ivText : "") + CryptoHelper.BytesToByteCodeString(WinRTCrypto.CryptographicEngine.Encrypt(symmetricKey, dataBuffer, initializationVector));
             });
         }
 
@@ -46,12 +48,13 @@ namespace Talrira.Common.Crypto
                 var keyBuffer = Encoding.ASCII.GetBytes(key);
 
                 var symmetricKey = aes.CreateSymmetricKey(keyBuffer);
-                var cipherBuffer = CryptoHelper.ByteCodeStringToBytes(cipherText);
-                var initializationVector = iv == null ? null : Encoding.ASCII.GetBytes(iv);
+                // Without a given IV, the IV is the start of the cipher text.
+                var cipherBuffer = CryptoHelper.ByteCodeStringToBytes(iv == null ? cipherText.Substring(aes.BlockLength) : cipherText);
+                var initializationVector = Encoding.ASCII.GetBytes(iv ?? cipherText.Substring(0, aes.BlockLength));
 
                 var bytes = WinRTCrypto.CryptographicEngine.Decrypt(symmetricKey, cipherBuffer, initializationVector);
 
-                return Encoding.ASCII.GetString(bytes);
+                return Encoding.UTF8.GetString(bytes);
             });
         }
 

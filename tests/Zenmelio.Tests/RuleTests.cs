@@ -95,5 +95,45 @@ namespace Zenmelio.Tests
             Assert.Equal(new long[] { 4 }, (await sessions.GetFutureUserSessions(1)).Data.Select(s => s.PK));
             Assert.Single((await sessions.GetFutureUserSessions(2)).Data);
         }
+
+        class Note : Talrira.XForms.Persistence.SQLiteEntity
+        {
+            [SQLite.NotNull]
+            public string Text { get; set; }
+        }
+
+        class Entry : IEntity
+        {
+            [SQLite.PrimaryKey]
+            public long PK { get; set; }
+            [SQLite.NotNull]
+            public string Text { get; set; }
+        }
+
+        [Fact]
+        public async Task StoredRowsKeepTheirKeysAndABatchWithAFailedRowIsAnError()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sqlite");
+            var notes = new Talrira.XForms.Persistence.SQLiteSet<Note>();
+            await notes.Initialize(path);
+            await notes.Add(new Note { PK = 1, Text = "first" });
+            await notes.Add(new Note { PK = 1, Text = "again" });
+            Assert.Equal(new[] { "again" }, (await new SQLite.SQLiteAsyncConnection(path).Table<Note>().ToListAsync()).Select(n => n.Text));
+            Assert.True((await notes.Add(new[] { new Note { PK = 2, Text = "ok" }, new Note { PK = 3 } })).ResultIsError);
+
+            var entries = new EntityManager<Entry>();
+            await entries.Initialize(path, false, true);
+            await entries.Insert(new Entry { PK = 1, Text = "given" });
+            await entries.Insert(new Entry { Text = "generated" });
+            Assert.Equal(new[] { "given", "generated" }, (await entries.Select()).Data.Select(e => e.Text));
+            Assert.True((await entries.InsertAll(new[] { new Entry { Text = "ok" }, new Entry() })).ResultIsError);
+        }
+
+        [Fact]
+        public void APageWhoseViewModelWasClearedIsDisposedQuietly()
+        {
+            var page = new Views.Pages.LoginPage { BindingContext = null };
+            page.Dispose();
+        }
     }
 }

@@ -157,6 +157,8 @@ namespace Talrira.XForms.Database
 				// Pre-increment: with maxPK 5 the entity gets 6 and maxPK becomes 6.
 				entity.PK = ++this.maxPK;
 			}
+			// A given key above maxPK raises it, so later generated keys do not reach it.
+			this.maxPK = Math.Max(this.maxPK, entity.PK);
 
 			// InsertOrReplace means an insert with an existing key overwrites that row instead of
 			// failing.
@@ -168,30 +170,32 @@ namespace Talrira.XForms.Database
 			var conn = new SQLiteAsyncConnection(databasePath);
 
 			Exception exception = null;
+			var type = EntityOperationResultType.Success;
 
 			// Each entity is written separately; a failure does not stop the loop, and only the
-			// last failing result's exception is kept.
+			// last failing result's exception and Type are kept.
 			foreach(TEntity entity in entities)
 			{
 				if(this.forcePkAutoIncrement && entity.PK == 0)
 				{
 					entity.PK = ++this.maxPK;
 				}
+				this.maxPK = Math.Max(this.maxPK, entity.PK);
 
 				var operationResult = await this.RowAffectingOperation(entity, conn.InsertOrReplaceAsync);
 
-				// ResultIsError is also true for Incomplete, whose Exception is null, so such a
-				// row leaves Data true.
+				// ResultIsError is also true for Incomplete, whose Exception is null.
 				if(operationResult.ResultIsError)
 				{
 					exception = operationResult.Exception;
+					type = operationResult.Type;
 				}
 			}
 
-			// Type is not set here and stays at its default, Success, even when Data is false.
 			var result = new EntityOperationResult<bool>()
 			{
-				Data = (exception == null),
+				Type = type,
+				Data = (type == EntityOperationResultType.Success),
 				Exception = exception
 			};
 

@@ -9,19 +9,20 @@ namespace Talrira.XForms.Mvvm
         public void Dispose()
         {
             Dispose(true);
+            GC.SuppressFinalize(this);
         }
 
         ~BaseContentPage()
         {
-            Dispose(true);
+            Dispose(false);
         }
 
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             { 
-                // Clears the view model's back reference to this page.
-                this.ViewModel.Dispose();
+                // Clears the view model's back reference to this page, if it still has one.
+                this.ViewModel?.Dispose();
             }
         }
     }

@@ -10,6 +10,7 @@ namespace Talrira.XForms.Persistence
         /// <summary>
         /// Its value decides which row InsertOrReplace overwrites.
         /// </summary>
+        [PrimaryKey]
         public int PK { get; set; }
     }
 }

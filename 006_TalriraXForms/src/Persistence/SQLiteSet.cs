@@ -66,6 +66,7 @@ namespace Talrira.XForms.Persistence
             var asyncConnectionTimer = new SQLiteAsyncConnection(databasePath);
 
             Exception exception = null;
+            var type = PersistentOperationResultType.Success;
 
             foreach (var entity in entities)
             {
@@ -75,6 +76,7 @@ namespace Talrira.XForms.Persistence
                 {
                     // Later failures overwrite earlier ones, so only the last exception survives.
                     exception = result.Exception;
+                    type = result.Type;
                 }
             }
 
@@ -82,7 +84,8 @@ namespace Talrira.XForms.Persistence
 
             return new PersistentOperationResult<bool>
             {
-                Data = exception == null,
+                Type = type,
+                Data = type == PersistentOperationResultType.Success,
                 Exception = exception
             };
         }

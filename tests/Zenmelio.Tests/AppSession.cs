@@ -57,6 +57,9 @@ namespace Zenmelio.Tests
             await Phone.Settle();
         }
 
+        /// <summary>The back office goes away: every call the phone makes fails.</summary>
+        public Task StopServer() => server.StopAsync();
+
         public async ValueTask DisposeAsync()
         {
             await Phone.Ui.Invoke(() => { foreach (var alert in Phone.Alerts.ToList()) Phone.Alerts.Remove(alert); });

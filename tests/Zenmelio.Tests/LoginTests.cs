@@ -16,6 +16,7 @@ namespace Zenmelio.Tests
             app.NoPendingQuestionnaires();
 
             await app.TapButton(Strings.ENTER.Upper);
+            Assert.Equal("", app.ViewModel<ViewModels.Pages.LoginPageViewModel>().Username);
             await app.Do(() => app.Find<Entry>().Text = "nobody");
             await app.TapButton(Strings.NEXT.Upper);
             Assert.Equal(Strings.NON_EXISTENT_USER._, app.Alert.Message);

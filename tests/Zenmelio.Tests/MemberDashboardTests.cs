@@ -36,6 +36,22 @@ namespace Zenmelio.Tests
         }
 
         [Fact]
+        public async Task WithoutTheBackOfficeTheDashboardTellsEachFailureThenCountsWhatIsStored()
+        {
+            await using var app = await AppSession.SignedInMember();
+            await app.StopServer();
+            await app.Restart();
+
+            for (int i = 0; i < 3; i++)
+                await app.Answer("OK");
+
+            var dashboard = app.ViewModel<DashboardMemberPageViewModel>();
+            Assert.True(dashboard.IsIdle);
+            Assert.Equal("4", dashboard.NumSubscriptions);
+            Assert.False(dashboard.AreProgramsVisible);
+        }
+
+        [Fact]
         public async Task CallingTheGymDialsItsWholeNumberOnceConfirmed()
         {
             await using var app = await AppSession.SignedInMember();
@@ -68,6 +84,20 @@ namespace Zenmelio.Tests
             var dashboard = app.ViewModel<DashboardMemberPageViewModel>();
             Assert.True(dashboard.OpenBarcode);
             Assert.IsType<StreamImageSource>(dashboard.Barcode);
+
+            // A pinch goes on from the scale each container shows: 2 for the barcode, 1 elsewhere.
+            void Pinch(ZoomGestureContainer zoom, double scale)
+            {
+                var pinch = (IPinchGestureController)zoom.GestureRecognizers.OfType<PinchGestureRecognizer>().Single();
+                pinch.SendPinchStarted(zoom, new Point(0.5, 0.5));
+                pinch.SendPinch(zoom, scale, new Point(0.5, 0.5));
+                pinch.SendPinchEnded(zoom);
+            }
+            var barcodeZoom = app.Find<ZoomGestureContainer>();
+            var other = new ZoomGestureContainer { Content = new Image() };
+            await app.Do(() => { Pinch(barcodeZoom, 1.1); Pinch(other, 1.1); });
+            Assert.Equal(2.2, barcodeZoom.Content.Scale, 3);
+            Assert.Equal(1.1, other.Content.Scale, 3);
 
             await using var withoutCard = await AppSession.SignedInMember("petros", "member456");
             await withoutCard.Do(() => withoutCard.Find<ImageButton>(b => (b.Source as FileImageSource)?.File == "barcode_icon.png").SendClicked());

@@ -83,6 +83,12 @@ namespace Zenmelio.Tests
             var events = await Search(app, "Pilates 10 sessions");
             var freeSlots = app.Store.FreeSlots(app.Store.Class(301));
 
+            // The rule's toast shows a second after the events, and a new size does not hide it.
+            var toast = app.Find<BookingInfoToast>();
+            Assert.True(app.OnUi(() => toast.Opacity) > 0);
+            await app.Do(() => toast.Layout(new Rectangle(0, 0, 300, 120)));
+            Assert.True(app.OnUi(() => toast.IsVisible && toast.Opacity > 0));
+
             await Reserve(app, events, 301);
             Assert.Equal("Η κράτηση ολοκληρώθηκε με επιτυχία!", app.Find<Label>(l => l.Text.StartsWith("Η κράτηση")).Text);
             await app.TapText("Κλείσιμο");

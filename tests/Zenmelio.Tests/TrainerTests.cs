@@ -35,6 +35,9 @@ namespace Zenmelio.Tests
             Assert.IsType<GymEventAttendancePage>(app.Page);
             var attendance = app.ViewModel<GymEventAttendancePageViewModel>();
             Assert.Equal(new long[] { 700, 701, 702 }, attendance.EventAttendance.Select(s => s.PK));
+            // The last member waits; the trainer does not.
+            Assert.True(attendance.EventAttendance.Last().isOnWaiting);
+            Assert.False(GlobalsHelper.Current.User.isOnWaiting);
 
             var maria = attendance.EventAttendance.Single(s => s.PK == 700);
             await app.Do(() => ((Layout<View>)app.Cell(app.Find<ListView>(), maria).View).Children.OfType<Switch>().Single().IsToggled = true);

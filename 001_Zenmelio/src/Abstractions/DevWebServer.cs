@@ -246,6 +246,55 @@ namespace Zenmelio.Abstractions
                 return "https://dev-erp.example/s1services/js/RDCJS/UpdateAppVersion";
             }
         }
+
+        /// <summary>
+        /// The members the fuller IWebServer added; the subscription contracts stay on the ERP
+        /// host, as in production.
+        /// </summary>
+        public string BaseURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS"; }
+        }
+
+        public string SubscriptionContractsURL
+        {
+            get { return "https://dev-erp.example/s1services/js/ScriptJS/GetSubscriptionContracts"; }
+        }
+
+        public string GetPersonalizedFiles
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/GetPersonalizedFiles"; }
+        }
+
+        public string GetGymProgram
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/GetGymProgram"; }
+        }
+
+        public string RefreshTokenURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/RefreshToken"; }
+        }
+
+        public string UserLoginAlternativeURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/LoginUserAlternative"; }
+        }
+
+        public string UserRequestURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/LogRequests"; }
+        }
+
+        public string GetEvaluationsURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/GetEvaluations"; }
+        }
+
+        public string PostEvaluationsURL
+        {
+            get { return "https://dev-erp.example/s1services/js/RDCJS/PostEvaluations"; }
+        }
         #endregion
     }
 }

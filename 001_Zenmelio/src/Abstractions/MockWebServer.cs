@@ -242,6 +242,55 @@ namespace Zenmelio.Abstractions
                 return "https://dev-erp.example/s1services/js/RDCJS/UpdateAppVersion";
             }
         }
+
+        /// <summary>
+        /// The members the fuller IWebServer added; the subscription contracts stay on the ERP
+        /// host, as in production.
+        /// </summary>
+        public string BaseURL
+        {
+            get { return "https://mock-api.example"; }
+        }
+
+        public string SubscriptionContractsURL
+        {
+            get { return "https://dev-erp.example/s1services/js/ScriptJS/GetSubscriptionContracts"; }
+        }
+
+        public string GetPersonalizedFiles
+        {
+            get { return "https://mock-api.example/personalizedfiles"; }
+        }
+
+        public string GetGymProgram
+        {
+            get { return "https://mock-api.example/gymprogram"; }
+        }
+
+        public string RefreshTokenURL
+        {
+            get { return "https://mock-api.example/refreshtoken"; }
+        }
+
+        public string UserLoginAlternativeURL
+        {
+            get { return "https://mock-api.example/userloginalternative"; }
+        }
+
+        public string UserRequestURL
+        {
+            get { return "https://mock-api.example/logrequests"; }
+        }
+
+        public string GetEvaluationsURL
+        {
+            get { return "https://mock-api.example/getevaluations"; }
+        }
+
+        public string PostEvaluationsURL
+        {
+            get { return "https://mock-api.example/postevaluations"; }
+        }
         #endregion
     }
 }

@@ -38,7 +38,7 @@ namespace Zenmelio.Behaviors
                 var text = control.Text;
                 // Assigning Text raises TextChanged again, but the second pass produces the same
                 // string, so the loop stops there.
-                control.Text = RemoveDiacritics(text).ToUpper();
+                control.Text = RemoveDiacritics(text ?? string.Empty).ToUpper();
             }
 
             //if the text is no longer empty, remove the error marking

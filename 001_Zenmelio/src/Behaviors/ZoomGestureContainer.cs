@@ -9,12 +9,12 @@ namespace Zenmelio.Behaviors
     public class ZoomGestureContainer : ContentView
     {
         /// <summary>
-        /// These fields are static, so every container shares one scale and offset.
+        /// Each container keeps its own scale and offset.
         /// </summary>
-        public static double currentScale = 2;
-        public static double startScale = 1;
-        public static double xOffset = 0;
-        public static double yOffset = 0;
+        public double currentScale = 2;
+        public double startScale = 1;
+        public double xOffset = 0;
+        public double yOffset = 0;
 
         public ZoomGestureContainer()
         {
@@ -27,7 +27,9 @@ namespace Zenmelio.Behaviors
         {
             if (e.Status == GestureStatus.Started)
             {
+                // A pinch goes on from the scale the content shows.
                 startScale = Content.Scale;
+                currentScale = startScale;
             }
             if (e.Status == GestureStatus.Running)
             {

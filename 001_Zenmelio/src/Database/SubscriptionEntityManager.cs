@@ -67,7 +67,7 @@ namespace Zenmelio.Database {
 			var allSubscriptions = await Select();
 			var userSubscriptions = new EntityOperationResult<List<Subscription>>();
 
-			// If the payments select fails, Data stays unset on the returned result.
+			// If either select fails, Data is empty and Type carries the failure.
 			if (!allSubscriptions.ResultIsError) {
 				var allPayments = await PaymentEntityManager.Current.Select();
 				if (!allPayments.ResultIsError) {
@@ -81,9 +81,15 @@ namespace Zenmelio.Database {
 							.ToList();
 					});
 				}
+				else {
+					Log.M(allPayments.Exception);
+					userSubscriptions.Type = allPayments.Type;
+					userSubscriptions.Data = new List<Subscription>();
+				}
 			}
 			else {
 				Log.M(allSubscriptions.Exception);
+				userSubscriptions.Type = allSubscriptions.Type;
 				userSubscriptions.Data = new List<Subscription>();
 			}
 

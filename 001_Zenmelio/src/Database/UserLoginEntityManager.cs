@@ -57,12 +57,12 @@ namespace Zenmelio.Database {
 			var operationResult = new EntityOperationResult<bool>();
 			var loginOperationResult = await this.GetLatestLogin();
 			
-			// The result of Update is not checked, so the returned result keeps its default Type
-			// even if the update failed.
+			// The returned result carries the Type of the update.
 			if( loginOperationResult.Type == EntityOperationResultType.Success) {
 				UserLogin login = loginOperationResult.Data;
 				login.HideBookingMessage = true;
 				var updateOperation = await this.Update( login);
+				operationResult.Type = updateOperation.Type;
 			}
 			else {
 				operationResult.Type = loginOperationResult.Type;

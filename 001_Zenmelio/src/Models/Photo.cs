@@ -26,9 +26,9 @@ namespace Zenmelio.Models
             }
             set
             {
-                // Setting bytes does not clear a cached base64, so Base64 may keep returning the
-                // older image.
+                // Clears the cached base64, so Base64 is encoded again from the new image.
                 bytes = value;
+                base64 = null;
             }
         }
 
@@ -49,7 +49,9 @@ namespace Zenmelio.Models
 
             set
             {
+                // Clears the cached bytes, so Bytes and Source decode the new image.
                 base64 = value;
+                bytes = null;
             }
 
         }

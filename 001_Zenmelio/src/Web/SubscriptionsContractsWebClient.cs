@@ -12,7 +12,7 @@ namespace Zenmelio.Web
     /// </summary>
     public class SubscriptionContractsWebClient : BaseZenmelioWebClient<SubscriptionContractsWebRequest, SubscriptionContractsWebResponse, SubscriptionContractsResponseData>
     {
-        public override string URL => GlobalsHelper.Current.WebServer.SubscriptionInvoicesURL;
+        public override string URL => GlobalsHelper.Current.WebServer.SubscriptionContractsURL;
 
 
         /// <summary>

@@ -95,8 +95,8 @@ namespace Zenmelio.ViewModels.Pages
             // below is marshalled to the main thread.
             await UserRequestsWebClient.Current.UserRequestLog(requestData).ConfigureAwait(false);
             // Replacing MainPage with a fresh start page discards the dashboard navigation stack.
-            // This runs only after the log request completes, so a failing request ends the method
-            // before the switch.
+            // This runs once the log request completes; a failed request comes back as a Failure
+            // answer, not an exception, so the switch runs either way.
             MainThread.BeginInvokeOnMainThread(() => Application.Current.MainPage = new ZenmelioNavigationPage(new StartPage()));
         }
     }

@@ -164,10 +164,9 @@ namespace Zenmelio.ViewModels.Pages
                 await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
 
-            // Data is read even after an error response. The programs button only appears when at
-            // least one gym program or personalized file exists, and it is never hidden again
-            // here.
-            if (personalizedFilesWebResponse.Data.TotalCount > 0 || gymProgramWebResponse.Data.TotalCount > 0)
+            // An error response carries no Data. The programs button only appears when at least one
+            // gym program or personalized file exists, and it is never hidden again here.
+            if (personalizedFilesWebResponse.Data?.TotalCount > 0 || gymProgramWebResponse.Data?.TotalCount > 0)
             {
                 AreProgramsVisible = true;
                 OnPropertyChanged(nameof(AreProgramsVisible));

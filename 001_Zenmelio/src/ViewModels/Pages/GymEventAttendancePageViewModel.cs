@@ -91,13 +91,9 @@ namespace Zenmelio.ViewModels.Pages
             // If no errors update the list, otherwise alert the user
             if (!gymEvents.ResultIsError)
             {
-                // EventHasMembers is only ever set to true here, so once a fetch returns members,
-                // a later empty result still reports members.
-                if(gymEvents.Data.UsersAttendance.Count > 0)
-                {
-                    EventHasMembers = true;
-                    OnPropertyChanged(nameof(EventHasMembers));
-                }
+                // Each fetch sets EventHasMembers, so a later empty result reports no members.
+                EventHasMembers = gymEvents.Data.UsersAttendance.Count > 0;
+                OnPropertyChanged(nameof(EventHasMembers));
 
                 UpdateListData(gymEvents.Data.UsersAttendance);
             }
@@ -124,8 +120,10 @@ namespace Zenmelio.ViewModels.Pages
                 // is carried separately on both the session and its User.
                 userSessions.Add(new UserSession { PK = userAttendance.SessionId, GymEventId = selectedEvent.PK, IsTrial = userAttendance.IsTrial, isOnWaiting = userAttendance.isOnWaiting, User = new User { Name = userAttendance.Name, isOnWaiting = userAttendance.isOnWaiting }, UserAttendance = userAttendance.Attended ? SessionAttendance.Presence : SessionAttendance.Pending });
 
-                // Make sure our app member status is aware of its waitinglist state
-                GlobalsHelper.Current.User.isOnWaiting = userAttendance.isOnWaiting;
+                // Make sure our app member status is aware of its waitinglist state: only the app
+                // user's own row tells it.
+                if (userAttendance.UserId == GlobalsHelper.Current.User.PK)
+                    GlobalsHelper.Current.User.isOnWaiting = userAttendance.isOnWaiting;
             });
 
             // false sorts before true, so members on the waiting list come last.

@@ -103,8 +103,8 @@ namespace Zenmelio.ViewModels.Pages
             get
             {
                 // Whitespace and apostrophes are removed on every read, so " jo'hn " becomes
-                // "john". The backing field must not be null when this getter is read.
-                return Regex.Replace(username, @"\s|'", string.Empty);
+                // "john". Before anything is typed it reads as empty.
+                return Regex.Replace(username ?? string.Empty, @"\s|'", string.Empty);
             }
             set
             {
@@ -143,7 +143,7 @@ namespace Zenmelio.ViewModels.Pages
             IsIdle = false;
             if (PasswordMode)
             {
-                if (await LoginUser().ConfigureAwait(false))
+                if (await LoginUser())
                 {
                     AnimationName = GlobalsHelper.SUCCESS_ANIMATION;
                     OnPropertyChanged(nameof(AnimationName));
@@ -159,7 +159,7 @@ namespace Zenmelio.ViewModels.Pages
             {
                 // If the salt lookup fails, IsIdle was already reset inside GetUserSalt, and
                 // PasswordMode stays false.
-                if (await GetUserSalt().ConfigureAwait(false))
+                if (await GetUserSalt())
                 {
                     PasswordMode = true;
                     IsIdle = true;

@@ -56,7 +56,7 @@ namespace Zenmelio.ViewModels.Pages
         private void SetFiles()
         {
             // Only the first gym file is shown, even when TotalCount is above one.
-            if (gymProgram.TotalCount > 0)
+            if (gymProgram?.TotalCount > 0)
             {
                 IsGymProgramAvailable = true;
 
@@ -67,7 +67,7 @@ namespace Zenmelio.ViewModels.Pages
                 OnPropertyChanged("GymProgram");
             }
 
-            if (personalizedFiles.TotalCount > 0)
+            if (personalizedFiles?.TotalCount > 0)
             {
                 // Type 1 marks diet files and type 2 the personal program; other types are
                 // ignored.

@@ -235,13 +235,15 @@ namespace Zenmelio.ViewModels.Pages
         private async void GotoContracts()
         {
             IsIdle = false;
-            // Any exception from opening the PDF link is caught, so IsIdle is always restored.
+            // Any exception from opening the PDF link is caught and shown, so IsIdle is always
+            // restored.
             try
             {
                 await Browser.OpenAsync(selectedSubscriptionContracts.PdfLink, BrowserLaunchMode.SystemPreferred);
             }
             catch (Exception)
             {
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_ERROR._, "OK");
             }
             IsIdle = true;
         }

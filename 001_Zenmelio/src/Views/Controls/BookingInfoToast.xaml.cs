@@ -11,6 +11,7 @@ namespace Zenmelio.Views.Controls
     public partial class BookingInfoToast : Frame
     {
         private double positionHidden;
+        private bool shown;
 
         public string Text
         {
@@ -52,12 +53,13 @@ namespace Zenmelio.Views.Controls
             base.OnSizeAllocated(width, height);
 
             // Skips the placeholder sizes reported before layout. The hidden offset is the height
-            // plus the bottom margin, e.g. 80 + 20 = 100 units down.
+            // plus the bottom margin, e.g. 80 + 20 = 100 units down. A toast on screen stays.
             if (height > 2)
             {
                 this.positionHidden = this.Height + this.Margin.Bottom;
 
-                this.Reset();
+                if (!shown)
+                    this.Reset();
             }
         }
 
@@ -77,6 +79,7 @@ namespace Zenmelio.Views.Controls
         {
             StartTimer();
 
+            shown = true;
             this.IsVisible = true;
             return Task.WhenAll(
                 this.TranslateTo(0, 0, 250),
@@ -110,6 +113,7 @@ namespace Zenmelio.Views.Controls
                 timer.Dispose();
             }
 
+            shown = false;
             // Kept visible while the slide-out and fade run, then collapsed once both finish.
             this.IsVisible = true;
             await Task.WhenAll(

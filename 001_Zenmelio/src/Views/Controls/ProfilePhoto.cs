@@ -74,7 +74,8 @@ namespace Zenmelio.Views.Controls
             {
                 // Reads the user again rather than reusing a cached copy, so only PhotoBase64
                 // changes on the stored record.
-                var resultUser = await EntityManager<User>.Current.Select(GlobalsHelper.Current.User.PK);
+                // With no user signed in no record matches, and the photo is only shown.
+                var resultUser = await EntityManager<User>.Current.Select(GlobalsHelper.Current.User?.PK ?? 0);
 
                 if (!resultUser.ResultIsError)
                 {

@@ -59,11 +59,11 @@ namespace Zenmelio.Views.Pages
              barcode.TranslationY = 0; // Reset the Y offset to the original value
 
              // Set the zoom behavior values to original values
-             ZoomGestureContainer.currentScale = 2;
+             barcodeZoom.currentScale = 2;
              // These must match the barcode values above, or the next pinch starts from a stale
              // offset.
-             ZoomGestureContainer.xOffset = 0;
-             ZoomGestureContainer.yOffset = 0;
+             barcodeZoom.xOffset = 0;
+             barcodeZoom.yOffset = 0;
         }
 
         /// <summary>

@@ -43,11 +43,11 @@ namespace Zenmelio.Droid.Dependencies
         /// <param name="url">URL.</param>
         public async Task DownloadFile(string url, string username, string invoiceCode)
         {
-            // The permission request does not wait for the user's answer; the download continues
-            // straight away.
+            // The download waits for the user's answer to the permission request.
             if (!CheckPermissionGranted(Android.Manifest.Permission.WriteExternalStorage) || !CheckPermissionGranted(Android.Manifest.Permission.ReadExternalStorage))
             {
-                AndroidX.Core.App.ActivityCompat.RequestPermissions(activity, permissions, 77);
+                await Xamarin.Essentials.Permissions.RequestAsync<Xamarin.Essentials.Permissions.StorageWrite>();
+                await Xamarin.Essentials.Permissions.RequestAsync<Xamarin.Essentials.Permissions.StorageRead>();
             }
 
             // Files go to the shared public Downloads folder, which is created when it is missing.
@@ -106,8 +106,8 @@ namespace Zenmelio.Droid.Dependencies
                     using (var webClient = new GZipWebClient())
                     {
                         // The whole response is held in memory and then written at once; a failed
-                        // write leaves no opened file.
-                        var resultByte = webClient.DownloadData(url);
+                        // write leaves no opened file. The download runs off the UI thread.
+                        var resultByte = await webClient.DownloadDataTaskAsync(url);
                         File.WriteAllBytes(pathToNewFile, resultByte);
                         // The success toast shows before the open attempt, which can still fail on
                         // its own.

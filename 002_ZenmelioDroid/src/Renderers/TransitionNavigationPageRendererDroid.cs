@@ -54,13 +54,12 @@ namespace Zenmelio.Droid.Renderers
             // animations in reverse.
             if (isPush)
             {
-                // These are raw resource ids rather than Resource constants, so they must match
-                // the generated ids of the animation resources.
-                transaction.SetCustomAnimations(2130771996, 2130771999, 2130771997, 2130771998);
+                // Xamarin.Forms' slide animations, by their generated Resource constants.
+                transaction.SetCustomAnimations(Resource.Animation.EnterFromLeft, Resource.Animation.ExitToRight, Resource.Animation.EnterFromRight, Resource.Animation.ExitToLeft);
             }
             else
             {
-                transaction.SetCustomAnimations(2130771997, 2130771998, 2130771996, 2130771999);
+                transaction.SetCustomAnimations(Resource.Animation.EnterFromRight, Resource.Animation.ExitToLeft, Resource.Animation.EnterFromLeft, Resource.Animation.ExitToRight);
             }
         }
 

@@ -23,20 +23,6 @@ namespace Zenmelio.Droid.Dependencies
     public class AndroidDownloader : IDownloader
     {
         /// <summary>
-        /// The activity.
-        /// </summary>
-        private Android.App.Activity activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
-
-        /// <summary>
-        /// The permissions.
-        /// </summary>
-        private readonly string[] permissions =
-        {
-            Android.Manifest.Permission.ReadExternalStorage,
-            Android.Manifest.Permission.WriteExternalStorage
-        };
-
-        /// <summary>
         /// Downloads the file.
         /// </summary>
         /// <returns>The file.</returns>

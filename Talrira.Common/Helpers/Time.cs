@@ -7,6 +7,6 @@ namespace Talrira.Common.Helpers
     {
         private static readonly DateTime UNIX_EPOCH_START = new DateTime(1970, 1, 1, 0, 0, 0);
         public static long DateToUnixEpochTime(DateTime date) => (long)Math.Floor(date.Subtract(UNIX_EPOCH_START).TotalSeconds);
-        public static DateTime UnixEpochTimeToDate(long time) => new DateTime(time * 10000000L + UNIX_EPOCH_START.Ticks);
+        public static DateTime UnixEpochTimeToDate(long time) => new DateTime(time * TimeSpan.TicksPerSecond + UNIX_EPOCH_START.Ticks);
     }
 }

@@ -130,10 +130,9 @@ namespace Talrira.Common.Web
         {
             get
             {
-                WebServiceClient<TWebRequest, TWebResponse>.instance 
-                    = WebServiceClient<TWebRequest, TWebResponse>.instance ?? new WebServiceClient<TWebRequest, TWebResponse>();
+                instance = instance ?? new WebServiceClient<TWebRequest, TWebResponse>();
 
-                return WebServiceClient<TWebRequest, TWebResponse>.instance;
+                return instance;
             }
         }
     }

@@ -34,8 +34,8 @@ namespace Talrira.Crypto.PCL
                 // Without a given IV, the IV is the start of the cipher text.
                 byte[] textBuffer = CryptoHelper.ByteCodeStringToBytes(iv == null ? cipherText.Substring(keys.BlockLength) : cipherText);
                 byte[] ivBuffer = Encoding.ASCII.GetBytes(iv ?? cipherText.Substring(0, keys.BlockLength));
-                byte[] tPlainTextBuffer = WinRTCrypto.CryptographicEngine.Decrypt(aesKey, textBuffer, ivBuffer);
-                return Encoding.UTF8.GetString(tPlainTextBuffer);
+                byte[] plainTextBuffer = WinRTCrypto.CryptographicEngine.Decrypt(aesKey, textBuffer, ivBuffer);
+                return Encoding.UTF8.GetString(plainTextBuffer);
             });
         }
 
@@ -52,9 +52,8 @@ namespace Talrira.Crypto.PCL
         {
             return Task.Factory.StartNew(() =>
             {
-                string salted = salt.ApplyTo(text);
                 IHashAlgorithmProvider hasher = WinRTCrypto.HashAlgorithmProvider.OpenAlgorithm(HashAlgorithm.Sha384);
-                return SHA(hasher, salted);
+                return SHA(hasher, salt.ApplyTo(text));
             });
         }
 

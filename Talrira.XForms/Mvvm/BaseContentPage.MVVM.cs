@@ -28,19 +28,19 @@ namespace Talrira.XForms.Mvvm
             // Updates the obsolete static Navigator so it acts on the page most recently shown.
             Navigator.CurrentPage = this;
 
-            (this.ViewModel as TViewModel)?.ViewAppearing();
+            this.ViewModel?.ViewAppearing();
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
 
-            (this.ViewModel as TViewModel)?.ViewDisappearing();
+            this.ViewModel?.ViewDisappearing();
         }
 
         protected virtual bool OnBackPressed()
         {
-            (this.ViewModel as TViewModel)?.BackPressed();
+            this.ViewModel?.BackPressed();
 
             // Returning false leaves the default back navigation in place after the view model is
             // notified.

@@ -2,7 +2,6 @@ using SQLite;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Talrira.XForms.Persistence;
 using Talrira.XForms.Persistence.Abstractions;
 
 namespace Talrira.XForms.Persistence
@@ -63,14 +62,14 @@ namespace Talrira.XForms.Persistence
         /// </summary>
         public async Task<PersistentOperationResult<bool>> Add(IEnumerable<TEntity> entities)
         {
-            var asyncConnectionTimer = new SQLiteAsyncConnection(databasePath);
+            var asyncConnection = new SQLiteAsyncConnection(databasePath);
 
             Exception exception = null;
             var type = PersistentOperationResultType.Success;
 
             foreach (var entity in entities)
             {
-                var result = await RowAffectingOperation(entity, (arg) => asyncConnectionTimer.InsertOrReplaceAsync(arg));
+                var result = await RowAffectingOperation(entity, (arg) => asyncConnection.InsertOrReplaceAsync(arg));
 
                 if (result.ResultIsError)
                 {
@@ -100,9 +99,9 @@ namespace Talrira.XForms.Persistence
 
             try
             {
-                var futurePersistedId = await operation(entity);
+                var rowsAffected = await operation(entity);
 
-                if (futurePersistedId > 0)
+                if (rowsAffected > 0)
                 {
                     result.Type = PersistentOperationResultType.Success;
                     result.Data = true;
@@ -131,9 +130,9 @@ namespace Talrira.XForms.Persistence
             {
                 // The true flag is always passed to the operation. A count of zero or less becomes
                 // Incomplete.
-                var futurePersistedId = await operation(entities, true);
+                var rowsAffected = await operation(entities, true);
 
-                if (futurePersistedId > 0)
+                if (rowsAffected > 0)
                 {
                     result.Type = PersistentOperationResultType.Success;
                     result.Data = true;

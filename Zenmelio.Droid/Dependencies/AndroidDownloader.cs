@@ -67,15 +67,15 @@ namespace Zenmelio.Droid.Dependencies
                     var extension = MimeTypeMap.GetFileExtensionFromUrl(pathToNewFile);
                     var mimeType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension);
 
-                    var inten = new Android.Content.Intent("android.intent.action.VIEW");
-                    inten.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                    var intent = new Intent(Intent.ActionView);
+                    intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
                     // The authority must match the package name plus ".provider" as declared for
                     // the FileProvider in the manifest.
-                    var p = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
-                    inten.SetDataAndType(p, mimeType);
+                    var uri = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
+                    intent.SetDataAndType(uri, mimeType);
                     // The read grant lets the chosen viewer open the content URI.
-                    inten.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
-                    Forms.Context.StartActivity(Intent.CreateChooser(inten, "Choose App"));
+                    intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                    Forms.Context.StartActivity(Intent.CreateChooser(intent, "Choose App"));
                 }
                 catch (Exception ex)
                 {
@@ -106,12 +106,12 @@ namespace Zenmelio.Droid.Dependencies
                         var extension = MimeTypeMap.GetFileExtensionFromUrl(pathToNewFile);
                         var mimeType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension);
 
-                        var inten = new Android.Content.Intent("android.intent.action.VIEW");
-                        inten.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
-                        var p = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
-                        inten.SetDataAndType(p, mimeType);
-                        inten.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
-                        Forms.Context.StartActivity(Intent.CreateChooser(inten, "Choose App"));
+                        var intent = new Intent(Intent.ActionView);
+                        intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop);
+                        var uri = AndroidX.Core.Content.FileProvider.GetUriForFile(Forms.Context, Android.App.Application.Context.PackageName + ".provider", new Java.IO.File(pathToNewFile));
+                        intent.SetDataAndType(uri, mimeType);
+                        intent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                        Forms.Context.StartActivity(Intent.CreateChooser(intent, "Choose App"));
                     }
                     catch (Exception ex)
                     {
@@ -130,14 +130,14 @@ namespace Zenmelio.Droid.Dependencies
         /// <summary>
         /// Checks the permission granted.
         /// </summary>
-        /// <returns><c>true</c>, if granted was permissionded, <c>false</c> otherwise.</returns>
-        /// <param name="Permissions">Permissions.</param>
+        /// <returns><c>true</c> if the permission is granted, <c>false</c> otherwise.</returns>
+        /// <param name="permission">Permission.</param>
         [Export]
-        public bool CheckPermissionGranted(string Permissions)
+        public bool CheckPermissionGranted(string permission)
         {
             // Returns true only for an explicit grant; denied or not yet requested both return
             // false.
-            if (AndroidX.Core.Content.ContextCompat.CheckSelfPermission(Forms.Context, Permissions) != Android.Content.PM.Permission.Granted)
+            if (AndroidX.Core.Content.ContextCompat.CheckSelfPermission(Forms.Context, permission) != Android.Content.PM.Permission.Granted)
             {
                 return false;
             }

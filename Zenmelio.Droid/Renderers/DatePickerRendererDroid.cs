@@ -40,7 +40,7 @@ namespace Zenmelio.Droid.Renderers
                 Control.SetHintTextColor(Helpers.ViewHelper.TEXT_LIGHT_COLOR.ToAndroid());
                 // BackgroundTintList exists from API 21; older versions tint the background
                 // drawable with a color filter instead.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     //muda de cor o underline
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Android.Graphics.Color.White);

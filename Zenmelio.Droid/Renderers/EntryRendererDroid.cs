@@ -43,7 +43,7 @@ namespace Zenmelio.Droid.Renderers
 
                 // API 21 and later tint the underline through the tint list; older versions use a
                 // SrcAtop color filter.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);
@@ -54,7 +54,7 @@ namespace Zenmelio.Droid.Renderers
                 }
 
                 //desabilitar o cursor version api < 29
-                if ((int)Build.VERSION.SdkInt >= 29)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
                 {
                     //Disable TextCursor for Android Q
                     Control.SetTextCursorDrawable(0);

@@ -51,7 +51,7 @@ namespace Zenmelio.Droid.Renderers
             // is true and goes back to black once it is false.
             if (extendedDatePicker.IsError)
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para vermelho
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Red);
@@ -63,7 +63,7 @@ namespace Zenmelio.Droid.Renderers
             }
             else
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);
@@ -97,7 +97,7 @@ namespace Zenmelio.Droid.Renderers
                 Control.SetHintTextColor(Color.Black);
 
                 // Same tint split as elsewhere: a tint list from API 21, a color filter below.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);

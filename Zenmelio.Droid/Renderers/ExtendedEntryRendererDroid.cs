@@ -49,7 +49,7 @@ namespace Zenmelio.Droid.Renderers
             // Red marks the error state; any other value restores the black underline.
             if (extendedEntry.IsError)
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para vermelho
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Red);
@@ -61,7 +61,7 @@ namespace Zenmelio.Droid.Renderers
             }
             else
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);
@@ -90,7 +90,7 @@ namespace Zenmelio.Droid.Renderers
                 }
 
                 // Tint list from API 21, SrcAtop color filter on older versions.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);
@@ -101,7 +101,7 @@ namespace Zenmelio.Droid.Renderers
                 }
 
                 //desabilitar o cursor version api < 29
-                if ((int)Build.VERSION.SdkInt >= 29)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
                 {
                     //Disable TextCursor for Android Q
                     Control.SetTextCursorDrawable(0);

@@ -48,7 +48,7 @@ namespace Zenmelio.Droid.Renderers
             // change.
             if (extendedPicker.IsError)
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para vermelho
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Red);
@@ -60,7 +60,7 @@ namespace Zenmelio.Droid.Renderers
             }
             else
             {
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);
@@ -91,7 +91,7 @@ namespace Zenmelio.Droid.Renderers
                 Control.SetHintTextColor(Color.Black);
 
                 // Tint list from API 21; older versions use a color filter.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para preto
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.Black);

@@ -42,7 +42,7 @@ namespace Zenmelio.Droid.Renderers
                 Control.SetHintTextColor(Helpers.ViewHelper.TEXT_LIGHT_COLOR.ToAndroid());
 
                 // Tint list from API 21; a SrcAtop filter keeps older versions white too.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     // muda a cor da tint para branco
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Color.White);

@@ -39,7 +39,7 @@ namespace Zenmelio.Droid.Renderers
                 //muda a cor do hint
                 Control.SetHintTextColor(Helpers.ViewHelper.TEXT_LIGHT_COLOR.ToAndroid());
                 // Tint list from API 21; older versions tint the background drawable.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     //muda de cor o underline
                     Control.BackgroundTintList = Android.Content.Res.ColorStateList.ValueOf(Android.Graphics.Color.White);

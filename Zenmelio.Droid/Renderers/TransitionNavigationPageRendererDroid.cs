@@ -68,10 +68,10 @@ namespace Zenmelio.Droid.Renderers
         /// </summary>
         private void UpdateTransitionType()
         {
-            var carouselPage = (TransitionNavigationPage)Element;
+            var navigationPage = (TransitionNavigationPage)Element;
             // The stored type is not read by SetupPageTransition, which always uses the same
             // animations.
-            _transitionType = carouselPage.TransitionType;
+            _transitionType = navigationPage.TransitionType;
         }
     }
 }

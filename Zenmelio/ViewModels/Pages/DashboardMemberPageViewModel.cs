@@ -306,12 +306,12 @@ namespace Zenmelio.ViewModels.Pages
                 {
                     // The popup is sized in device-independent units, with 30 units of height
                     // taken off. For example, 1080x2340 pixels at density 3 gives 360x750.
-                    var evaluationPage = new ΕvaluationPage(questionnaireSheet)
+                    var evaluationPage = new EvaluationPage(questionnaireSheet)
                     {
                         Size = new Size(displayInfo.Width / displayInfo.Density, (displayInfo.Height / displayInfo.Density) -30),
                     };
                     var popupResult = await Application.Current.MainPage.Navigation.ShowPopupAsync(evaluationPage);
-                    var evaluationResult = (ΕvaluationPageResult)popupResult;
+                    var evaluationResult = (EvaluationPageResult)popupResult;
                     await PostEvaluationsWebClient.Current.PostEvaluations(evaluationResult.Questionnaire, evaluationResult.SessionReview);
                 }
             }

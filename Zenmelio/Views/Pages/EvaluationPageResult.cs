@@ -6,7 +6,7 @@ namespace Zenmelio.Views.Pages
     /// <summary>
     /// Returned by the evaluation page: consent choice, review flag and answered questionnaires.
     /// </summary>
-    public class ΕvaluationPageResult
+    public class EvaluationPageResult
     {
         public bool DoesNotConsent { get; set; }
         public bool SessionReview { get; set; }

@@ -10,11 +10,11 @@ namespace Zenmelio.Views.Pages
     using Xamarin.CommunityToolkit.Extensions;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class ΕvaluationPage : Xamarin.CommunityToolkit.UI.Views.Popup
+    public partial class EvaluationPage : Xamarin.CommunityToolkit.UI.Views.Popup
     {
         private QuestionnaireDto Evaluation;
 
-        public ΕvaluationPage(QuestionnaireDto evaluation)
+        public EvaluationPage(QuestionnaireDto evaluation)
         {
             InitializeComponent();
             Evaluation = evaluation;
@@ -68,7 +68,7 @@ namespace Zenmelio.Views.Pages
 
             // The thank-you pop-up is awaited first, so this pop-up stays open behind it and its
             // result reaches the caller only after the thank-you pop-up closes.
-            Dismiss(new ΕvaluationPageResult {
+            Dismiss(new EvaluationPageResult {
                 DoesNotConsent = false,
                 Questionnaire = questionnaires,
                 SessionReview = Evaluation.SessionReview
@@ -81,7 +81,7 @@ namespace Zenmelio.Views.Pages
             // Declining keeps every question but sends a null answer, so the caller still learns
             // which questions were shown.
             var questionnaires = items.GroupBy(g => g.QuestionnaireId).Select(s => new Questionnaire() { Id = s.Key, Questions = s.Select(q => new Question() { DoesNotConsent = true, Answer = null, Id = q.QuestionId }).ToList() }).ToList();
-            Dismiss(new ΕvaluationPageResult
+            Dismiss(new EvaluationPageResult
             {
                 DoesNotConsent = true,
                 Questionnaire = questionnaires,

@@ -91,11 +91,11 @@ namespace Zenmelio.ViewModels.Pages
 
             if (response == BookingResultType.noTMO2DaysContinues)
             {
-                await (View as Page).DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.noTMO2DaysContinues), "OK");
+                await View.DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.noTMO2DaysContinues), "OK");
             }
             else if (response == BookingResultType.noTMO2ReservationsInWeek)
             {
-                await (View as Page).DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.noTMO2ReservationsInWeek), "OK");
+                await View.DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.noTMO2ReservationsInWeek), "OK");
             }
             else if (response == BookingResultType.NoAvailableSlots)
             {
@@ -103,7 +103,7 @@ namespace Zenmelio.ViewModels.Pages
                 // finds no slots reports the failure message, so the retry recurses at most once.
                 if (!waitingList)
                 {
-                    var addWaitinglist = await (View as Page).DisplayAlert(null, message, Strings.YES.Upper, Strings.NO.Upper);
+                    var addWaitinglist = await View.DisplayAlert(null, message, Strings.YES.Upper, Strings.NO.Upper);
                     if (addWaitinglist)
                     {
                         // The nested call sets IsIdle back to true itself before this call does
@@ -113,7 +113,7 @@ namespace Zenmelio.ViewModels.Pages
                 }
                 else
                 {
-                    await (View as Page).DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.Failure), "OK");
+                    await View.DisplayAlert(null, BookingResultMessageFactory.GetMessage(BookingResultType.Failure), "OK");
                 }
             }
             else if (response == BookingResultType.Success)
@@ -133,7 +133,7 @@ namespace Zenmelio.ViewModels.Pages
             }
             else
             {
-                await (View as Page).DisplayAlert(null, message, "OK");
+                await View.DisplayAlert(null, message, "OK");
             }
             IsIdle = true;
         }
@@ -144,7 +144,7 @@ namespace Zenmelio.ViewModels.Pages
 
             if (events.Count < 1)
             {
-                await (View as Page).DisplayAlert(Strings.ERROR.Upper, Strings.NO_EVENTS_ARE_SELECTED._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.NO_EVENTS_ARE_SELECTED._, "OK");
                 return;
             }
 
@@ -152,7 +152,7 @@ namespace Zenmelio.ViewModels.Pages
             // only by count.
             var confirmMessage = events.Count == 1 ? string.Format(Strings.BOOKING_SINGLE_CONFIRMATION._, events[0].Date.ToString("dd/MM/yyyy"), events[0].Hours) : string.Format(Strings.BOOKING_MULTIPLE_CONFIRMATION._, events.Count);
 
-            if (await (View as Page).DisplayAlert(Strings.CONFIRM.Upper, confirmMessage, "OK", Strings.CANCEL.Upper))
+            if (await View.DisplayAlert(Strings.CONFIRM.Upper, confirmMessage, "OK", Strings.CANCEL.Upper))
             {
                 await SendBookingRequest(events, SelectedAvailabilityIndex == 1);
             }

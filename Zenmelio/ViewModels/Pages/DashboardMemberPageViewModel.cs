@@ -147,21 +147,21 @@ namespace Zenmelio.ViewModels.Pages
             {
                 // Waits two seconds before showing the error alert.
                 await Task.Delay(2000);
-                await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
             personalizedFilesWebResponse = await PersonalizedFilesWebClient.Current.GetPersonalizedFiles(new PersonalizedFilesWebRequest());
 
             if (personalizedFilesWebResponse.ResultIsError)
             {
                 Log.ToAppCenter(personalizedFilesWebResponse);
-                await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
 
             gymProgramWebResponse = await GymProgramWebClient.Current.GetGymProgram(new GymProgramWebRequest());
             if (gymProgramWebResponse.ResultIsError)
             {
                 Log.ToAppCenter(gymProgramWebResponse);
-                await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
 
             // An error response carries no Data. The programs button only appears when at least one
@@ -232,7 +232,7 @@ namespace Zenmelio.ViewModels.Pages
             {
                 await base.Logout();
             }
-            else await ((Page)View).DisplayAlert(Strings.LOG_OUT_ERROR._, Strings.LOG_OUT_ERROR_MESSAGE._, "OK");
+            else await View.DisplayAlert(Strings.LOG_OUT_ERROR._, Strings.LOG_OUT_ERROR_MESSAGE._, "OK");
         }
 
         async Task FetchBarcodeData()
@@ -243,24 +243,24 @@ namespace Zenmelio.ViewModels.Pages
                 // An empty image means the member has no barcode, so they are told to contact the
                 // gym instead of seeing an error.
                 if(!string.IsNullOrEmpty(response.Data.BarcodeImage)){
-                    var base64Stream = Convert.FromBase64String(response.Data.BarcodeImage);
+                    var barcodeBytes = Convert.FromBase64String(response.Data.BarcodeImage);
                     // The decoded bytes are captured once, and each load of the image opens a new
                     // stream over them.
-                    Barcode = ImageSource.FromStream(() => new System.IO.MemoryStream(base64Stream));
+                    Barcode = ImageSource.FromStream(() => new System.IO.MemoryStream(barcodeBytes));
                     OpenBarcode = true;
                     OnPropertyChanged(nameof(Barcode));
                     OnPropertyChanged(nameof(OpenBarcode));
                 }
                 else
                 {
-                    await ((Page)View).DisplayAlert(null, Strings.CONTACT_GYM._, "OK");
+                    await View.DisplayAlert(null, Strings.CONTACT_GYM._, "OK");
                 }
 
             }
             else
             {
                 Log.ToAppCenter(response);
-                await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
         }
 
@@ -273,14 +273,14 @@ namespace Zenmelio.ViewModels.Pages
         void ShowProgramsPage()
         {
             IsIdle = false;
-            ObservableCollection<object> panameters = new ObservableCollection<object>();
-            panameters.Add(Views.Controls.TransitionType.SlideFromLeft);
+            ObservableCollection<object> parameters = new ObservableCollection<object>();
+            parameters.Add(Views.Controls.TransitionType.SlideFromLeft);
             // The order is the transition type, then gym programs, then personalized files.
             // Whatever receives "Transition" depends on it. Both responses come from the dashboard
             // fetch, so this needs that fetch to have finished.
-            panameters.Add(gymProgramWebResponse.Data);
-            panameters.Add(personalizedFilesWebResponse.Data);
-            MessagingCenter.Send(this, "Transition", panameters);
+            parameters.Add(gymProgramWebResponse.Data);
+            parameters.Add(personalizedFilesWebResponse.Data);
+            MessagingCenter.Send(this, "Transition", parameters);
             IsIdle = true;
         }
 
@@ -310,8 +310,7 @@ namespace Zenmelio.ViewModels.Pages
                     {
                         Size = new Size(displayInfo.Width / displayInfo.Density, (displayInfo.Height / displayInfo.Density) -30),
                     };
-                    var popupResult = await Application.Current.MainPage.Navigation.ShowPopupAsync(evaluationPage);
-                    var evaluationResult = (EvaluationPageResult)popupResult;
+                    var evaluationResult = (EvaluationPageResult)await Application.Current.MainPage.Navigation.ShowPopupAsync(evaluationPage);
                     await PostEvaluationsWebClient.Current.PostEvaluations(evaluationResult.Questionnaire, evaluationResult.SessionReview);
                 }
             }

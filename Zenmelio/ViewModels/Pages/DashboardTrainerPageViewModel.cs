@@ -70,7 +70,7 @@ namespace Zenmelio.ViewModels.Pages
             else
             {
                 Helpers.Log.ToAppCenter(response);
-                await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_DATA_FETCH_ERROR._, "OK");
             }
             IsIdle = true;
         }

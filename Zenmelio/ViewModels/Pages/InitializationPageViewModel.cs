@@ -24,7 +24,7 @@ namespace Zenmelio.ViewModels.Pages
             Talrira.XForms.Helpers.FontHelper.Initialize(9.7F, 0.55F);
 
             ViewHelper.Initialize();
-            ((Xamarin.Forms.Page)View).Padding = ViewHelper.Current.GetSafePagePadding(View);
+            View.Padding = ViewHelper.Current.GetSafePagePadding(View);
 
             // The version string has the form "Android-13 2.4.1": the platform, then the OS
             // version, then the app version.

@@ -182,7 +182,7 @@ namespace Zenmelio.ViewModels.Pages
             if (result.Result == ResultCode.NotFound)
             {
                 IsIdle = true;
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.NON_EXISTENT_USER._,
                     "OK"
@@ -193,7 +193,7 @@ namespace Zenmelio.ViewModels.Pages
             if (result.ResultIsError)
             {
                 IsIdle = true;
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.GENERIC_ERROR._,
                     "OK"
@@ -210,7 +210,7 @@ namespace Zenmelio.ViewModels.Pages
             // A password cannot be submitted without a salt from the first step.
             if (string.IsNullOrEmpty(userSalt))
             {
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.GENERIC_ERROR._,
                     "OK"
@@ -235,7 +235,7 @@ namespace Zenmelio.ViewModels.Pages
             if (result.Result == ResultCode.NotFound)
             {
                 IsIdle = true;
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.INCORRECT_PASSWORD._,
                     "OK"
@@ -246,7 +246,7 @@ namespace Zenmelio.ViewModels.Pages
             if (result.ResultIsError)
             {
                 IsIdle = true;
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.GENERIC_ERROR._,
                     "OK"
@@ -285,7 +285,7 @@ namespace Zenmelio.ViewModels.Pages
 
             if (saveUserResult.ResultIsError)
             {
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.GENERIC_ERROR._,
                     "OK"
@@ -296,7 +296,7 @@ namespace Zenmelio.ViewModels.Pages
             EntityOperationResult<bool> saveGymResult = await GymEntityManager.Current.Insert(loginResponse.Data.Gym);
             if (saveGymResult.ResultIsError)
             {
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                             Strings.ERROR.Upper,
                             Strings.GENERIC_ERROR._,
                             "OK"
@@ -315,7 +315,7 @@ namespace Zenmelio.ViewModels.Pages
 
             if (saveLoginResult.ResultIsError)
             {
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                             Strings.ERROR.Upper,
                             Strings.GENERIC_ERROR._,
                             "OK"
@@ -367,7 +367,7 @@ namespace Zenmelio.ViewModels.Pages
 
         private async void IForgotPressed()
         {
-            await ((Page)View).DisplayAlert(
+            await View.DisplayAlert(
                         null,
                         Strings.CONTACT_GYM._,
                         "OK"

@@ -53,7 +53,7 @@ namespace Zenmelio.ViewModels.Pages
 
         private async Task DeleteRequest()
         {
-            if (!await ((Page)View).DisplayAlert(Strings.ATTENTION._,Strings.CONFIRM_MESSAGE_DELETION._, "OK", Strings.CANCEL._))
+            if (!await View.DisplayAlert(Strings.ATTENTION._,Strings.CONFIRM_MESSAGE_DELETION._, "OK", Strings.CANCEL._))
             {
                 return;
             }
@@ -65,12 +65,12 @@ namespace Zenmelio.ViewModels.Pages
 
             if (!result.ResultIsError)
             {
-                await ((Page)View).DisplayAlert(Strings.SUCCESS._, Strings.MESSAGE_DELETION_SUCCESS._, "OK");
+                await View.DisplayAlert(Strings.SUCCESS._, Strings.MESSAGE_DELETION_SUCCESS._, "OK");
                 await Navigation.PopAsync();
             }
             else 
             {
-                await ((Page)View).DisplayAlert(Strings.ERROR._, Strings.GENERIC_ERROR._, "OK");
+                await View.DisplayAlert(Strings.ERROR._, Strings.GENERIC_ERROR._, "OK");
             }
         }
 

@@ -86,7 +86,7 @@ namespace Zenmelio.ViewModels.Pages
             {
                 IsIdle = true;
                 Log.ToAppCenter(result);
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR._,
                     Strings.GENERIC_DATA_FETCH_ERROR._,
                     "OK"
@@ -113,7 +113,7 @@ namespace Zenmelio.ViewModels.Pages
                 if (result.ResultIsError)
                 {
                     IsIdle = true;
-                    await ((Page)View).DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_ERROR._, "OK");
+                    await View.DisplayAlert(Strings.ERROR.Upper, Strings.GENERIC_ERROR._, "OK");
                 }
             }
             await UpdateListData();
@@ -132,7 +132,7 @@ namespace Zenmelio.ViewModels.Pages
             }
             else
             {
-                await ((Page)View).DisplayAlert(
+                await View.DisplayAlert(
                     Strings.ERROR.Upper,
                     Strings.GENERIC_ERROR._,
                     "OK"

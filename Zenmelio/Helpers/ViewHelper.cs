@@ -22,8 +22,8 @@ namespace Zenmelio.Helpers {
         /// <summary>
         /// iOS takes the font's PostScript name; other platforms take "file#family".
         /// </summary>
-        public static readonly string FONT = Device.RuntimePlatform == "iOS" ?  "SourceSansPro-Regular" : "SourceSansPro-Regular.ttf#SourceSansPro-Regular";
-        public static readonly string FONT_BOLD = Device.RuntimePlatform == "iOS" ?  "SourceSansPro-Bold" : "SourceSansPro-Bold.ttf#SourceSansPro-Bold";
+        public static readonly string FONT = Device.RuntimePlatform == Device.iOS ?  "SourceSansPro-Regular" : "SourceSansPro-Regular.ttf#SourceSansPro-Regular";
+        public static readonly string FONT_BOLD = Device.RuntimePlatform == Device.iOS ?  "SourceSansPro-Bold" : "SourceSansPro-Bold.ttf#SourceSansPro-Bold";
 
         /// <summary>
         /// Created lazily on first access; not guarded against concurrent first calls.

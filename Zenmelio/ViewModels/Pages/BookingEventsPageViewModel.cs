@@ -123,11 +123,11 @@ namespace Zenmelio.ViewModels.Pages
                 // 30.
                 var screen = DeviceDisplay.MainDisplayInfo;
 
-                var message2 = new SessionBookingMessage(events)
+                var bookingMessage = new SessionBookingMessage(events)
                 {
                     Size = new Size(screen.Width / screen.Density, (screen.Height / screen.Density) - 30)
                 };
-                await Application.Current.MainPage.Navigation.ShowPopupAsync(message2);
+                await Application.Current.MainPage.Navigation.ShowPopupAsync(bookingMessage);
                 // Exiting pops the modal booking session after the summary popup is closed.
                 ExitBookingSession();
             }

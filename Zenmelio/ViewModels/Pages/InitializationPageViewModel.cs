@@ -90,7 +90,7 @@ namespace Zenmelio.ViewModels.Pages
             {
                 await Xamarin.Forms.Application.Current.MainPage.DisplayAlert("ZENMELIO", "Δεν υπάρχει σύνδεση στο διαδίκτυο. Παρακαλώ επαναφέρετε την σύνδεση και δοκιμάστε ξανά.", "OK");
                 // Android exits by killing the process; other platforms abort the current thread.
-                if (Xamarin.Forms.Device.RuntimePlatform == "Android")
+                if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android)
                 {
                     System.Diagnostics.Process.GetCurrentProcess().Kill();
                 }
@@ -220,7 +220,7 @@ namespace Zenmelio.ViewModels.Pages
             GetAppVersionWebResponse appVersionResult = await GetAppVersionWebClient.Current.GetAppVersion();
             if (!appVersionResult.ResultIsError)
             {
-                if (Xamarin.Forms.Device.RuntimePlatform == "Android")
+                if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android)
                 {
                     // Version.Parse throws on a malformed or empty string, and that exception
                     // propagates out of this method.
@@ -280,11 +280,11 @@ namespace Zenmelio.ViewModels.Pages
                     SessionBookingMessageViewModel.CalendarDisplayValue = data.Data.SeccondValue;
                 }
 
-                bool askForPermision = false;
-                var akkPermission = await SettingsManager.Current.Select(2).ConfigureAwait(false);
-                if (akkPermission.Data is null)
+                bool askForPermission = false;
+                var permissionAsked = await SettingsManager.Current.Select(2).ConfigureAwait(false);
+                if (permissionAsked.Data is null)
                 {
-                    askForPermision = true;
+                    askForPermission = true;
                 }
 
                 // The permission check is run on the main thread because the code has just left
@@ -293,7 +293,7 @@ namespace Zenmelio.ViewModels.Pages
                     () => Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.CalendarWrite>()).ConfigureAwait(false);
                
                 SessionBookingMessageViewModel.CalendarPermission = (status == Xamarin.Essentials.PermissionStatus.Granted);
-                if (askForPermision && !SessionBookingMessageViewModel.CalendarPermission)
+                if (askForPermission && !SessionBookingMessageViewModel.CalendarPermission)
                 {
                     // The request runs without being awaited, so startup continues while the
                     // dialog is still open. Row 2 is written whatever the user answers.
@@ -303,7 +303,7 @@ namespace Zenmelio.ViewModels.Pages
                         status = requestedStatus;
                         SessionBookingMessageViewModel.CalendarPermission = (status == Xamarin.Essentials.PermissionStatus.Granted);
 
-                        if (askForPermision)
+                        if (askForPermission)
                         {
                             Settings settings = new Settings
                             {

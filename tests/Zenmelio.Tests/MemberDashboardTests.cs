@@ -116,8 +116,8 @@ namespace Zenmelio.Tests
             Assert.IsType<ProgramsPage>(app.Page);
             var programs = app.ViewModel<ProgramsPageViewModel>();
             Assert.True(programs.IsGymProgramAvailable);
-            Assert.Equal(2, programs.Diaets.Count);
-            Assert.True(programs.AreDiaetProgramsTwo);
+            Assert.Equal(2, programs.Diets.Count);
+            Assert.True(programs.AreDietProgramsTwo);
             Assert.EndsWith("program-maria.pdf", programs.PersonalProgram.FilePath);
 
             await app.Do(() => programs.OpenFileCommand.Execute(programs.GymProgram.FilePath));

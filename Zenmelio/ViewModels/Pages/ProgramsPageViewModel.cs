@@ -22,14 +22,14 @@ namespace Zenmelio.ViewModels.Pages
         public GymProgramResponseData gymProgram;
         public PersonalizedFilesResponseData personalizedFiles;
         public string Title => Strings.MY_PROGRAMS._;
-        private ObservableCollection<File> diaets { get; set; }
-        public ObservableCollection<File> Diaets { get => diaets; set { diaets = value; OnPropertyChanged("Diaets"); } }
+        private ObservableCollection<File> diets { get; set; }
+        public ObservableCollection<File> Diets { get => diets; set { diets = value; OnPropertyChanged("Diets"); } }
         public File GymProgram { get; set; }
         public File PersonalProgram { get; set; }
         public bool IsGymProgramAvailable { get; set; }
         public bool IsPersonalProgramAvailable { get; set; }
-        public bool AreDiaetProgramsTwo { get; set; }
-        public bool IsDiaetProgramAvailable { get; set; }
+        public bool AreDietProgramsTwo { get; set; }
+        public bool IsDietProgramAvailable { get; set; }
         public Command CloseButtonCommand { get; set; }
         public Command<string> OpenFileCommand { get; set; }
 
@@ -60,7 +60,6 @@ namespace Zenmelio.ViewModels.Pages
             {
                 IsGymProgramAvailable = true;
 
-                GymProgram = new File();
                 GymProgram = gymProgram.Files[0];
 
                 OnPropertyChanged("IsGymProgramAvailable");
@@ -71,18 +70,18 @@ namespace Zenmelio.ViewModels.Pages
             {
                 // Type 1 marks diet files and type 2 the personal program; other types are
                 // ignored.
-                var diatesList = personalizedFiles.Files.Where(x => x.Type == 1);
-                if (diatesList != null && diatesList.Any())
+                var dietsList = personalizedFiles.Files.Where(x => x.Type == 1);
+                if (dietsList != null && dietsList.Any())
                 {
-                    Diaets = new ObservableCollection<File>(diatesList);
-                    IsDiaetProgramAvailable = true;
-                    OnPropertyChanged("IsDiaetProgramAvailable");
+                    Diets = new ObservableCollection<File>(dietsList);
+                    IsDietProgramAvailable = true;
+                    OnPropertyChanged("IsDietProgramAvailable");
 
                     // Set only when there are two or more diets; it is never reset to false here.
-                    if (Diaets.Count > 1)
+                    if (Diets.Count > 1)
                     {
-                        AreDiaetProgramsTwo = true;
-                        OnPropertyChanged("AreDiaetProgramsTwo");
+                        AreDietProgramsTwo = true;
+                        OnPropertyChanged("AreDietProgramsTwo");
                     }
                 }
 
@@ -91,7 +90,6 @@ namespace Zenmelio.ViewModels.Pages
                 {
                     IsPersonalProgramAvailable = true;
 
-                    PersonalProgram = new File();
                     PersonalProgram = personalProgram;
 
                     OnPropertyChanged("IsPersonalProgramAvailable");

@@ -65,9 +65,7 @@ namespace Zenmelio.ViewModels.Pages
         private string GetCleanPassword(string passwordString)
         {
             // Throws on null; Password and Verification start as empty strings to avoid that.
-            var password = passwordString.Trim();
-
-            return password;
+            return passwordString.Trim();
         }
 
         private async Task<bool> SendPassword(string password)

@@ -6,7 +6,7 @@ namespace Zenmelio.Views.Pages
         {
             this.InitializeComponent();
             // Starts the birth date empty so no date shows until the user picks one.
-            this.birthDate.NullableDate = default(System.Nullable<System.DateTime>);
+            this.birthDate.NullableDate = null;
         }
     }
 }

@@ -1,11 +1,15 @@
+using Xamarin.Forms.Xaml;
+using Zenmelio.Models;
+using Zenmelio.ViewModels.Pages;
+
 namespace Zenmelio.Views.Pages {
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class MessageDetailsPage : Zenmelio.Views.Pages.ZenmelioPage<Zenmelio.ViewModels.Pages.MessageDetailsPageViewModel> {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class MessageDetailsPage : ZenmelioPage<MessageDetailsPageViewModel> {
         
         /// <summary>
         /// The date, title and HTML body labels all bind to the given message.
         /// </summary>
-        public MessageDetailsPage(Zenmelio.Models.Message selectedMessage) {
+        public MessageDetailsPage(Message selectedMessage) {
             this.InitializeComponent();
             this.ViewModel.SelectedMessage = selectedMessage;
         }

@@ -9,9 +9,6 @@ namespace Zenmelio.Views.Pages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ProgramsPage : ZenmelioPage<ProgramsPageViewModel>
     {
-        GymProgramResponseData gymProgram;
-        PersonalizedFilesResponseData personalizedFiles;
-
         public ProgramsPage(ObservableCollection<object> files)
         {
             NavigationPage.SetHasNavigationBar(this, false);
@@ -20,13 +17,9 @@ namespace Zenmelio.Views.Pages
 
             // Position matters: index 0 must hold the gym program, index 1 the personalized files;
             // a wrong type becomes null, fewer than two items throws.
-            gymProgram = files[0] as GymProgramResponseData;
+            ViewModel.gymProgram = files[0] as GymProgramResponseData;
 
-            personalizedFiles = files[1] as PersonalizedFilesResponseData;
-
-            ViewModel.gymProgram = gymProgram;
-
-            ViewModel.personalizedFiles = personalizedFiles;
+            ViewModel.personalizedFiles = files[1] as PersonalizedFilesResponseData;
 
         }
     }

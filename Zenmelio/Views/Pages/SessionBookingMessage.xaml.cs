@@ -97,22 +97,21 @@ namespace Zenmelio.Views.Pages
         /// Async void, so exceptions from the calendar plugin or the settings store are not
         /// observed by the tap handlers that call it.
         /// </summary>
-        public async void AddToCalendar(string CalendarName)
+        public async void AddToCalendar(string calendarName)
         {
 
             var storedCalendars = await CrossCalendars.Current.GetCalendarsAsync();
             // Calendars are matched by name, so with duplicate names the first match wins; if none
             // matches, nothing is saved or added.
-            var selectedCalendar = storedCalendars.FirstOrDefault(w => w.Name == CalendarName);
+            var selectedCalendar = storedCalendars.FirstOrDefault(w => w.Name == calendarName);
             if (selectedCalendar == null)
             {
                 return;
             }
 
-            EntityOperationResult<Settings> settingsResult = null;
             // Settings row 1 holds the remembered calendar; it is updated when present and
             // inserted otherwise.
-            settingsResult = await SettingsManager.Current.Select(1).ConfigureAwait(false);
+            EntityOperationResult<Settings> settingsResult = await SettingsManager.Current.Select(1).ConfigureAwait(false);
 
             // A null result skips saving but the events are still added.
             if (settingsResult != null)
@@ -161,8 +160,7 @@ namespace Zenmelio.Views.Pages
             if (e.SelectedItem != null)
             {
                 var selectedItem = (Calendar)e.SelectedItem;
-                string CalendarName = selectedItem.Name;
-                AddToCalendar(CalendarName);
+                AddToCalendar(selectedItem.Name);
                 this.Dismiss(null);
             }
         }

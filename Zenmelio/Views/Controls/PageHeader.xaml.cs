@@ -31,11 +31,11 @@ namespace Zenmelio.Views.Controls
 
         public static readonly BindableProperty LeftButtonCommandProperty =
             BindableProperty.Create("LeftButtonCommand", typeof(ICommand), typeof(PageHeader), null, BindingMode.TwoWay, null,
-                (b, o, n) => (b as PageHeader).OnLeftButonCommandChanged((ICommand)n));
+                (b, o, n) => (b as PageHeader).OnLeftButtonCommandChanged((ICommand)n));
 
         public static readonly BindableProperty RightButtonCommandProperty =
             BindableProperty.Create("RightButtonCommand", typeof(ICommand), typeof(PageHeader), null, BindingMode.TwoWay, null,
-                (b, o, n) => (b as PageHeader).OnRightButonCommandChanged((ICommand)n));
+                (b, o, n) => (b as PageHeader).OnRightButtonCommandChanged((ICommand)n));
                 
         public PageHeader()
         {
@@ -63,13 +63,13 @@ namespace Zenmelio.Views.Controls
             rightButton.IsVisible = true;
         }
 
-        void OnLeftButonCommandChanged(ICommand newValue)
+        void OnLeftButtonCommandChanged(ICommand newValue)
         {
             // A null command leaves the button with no command to run.
             leftButton.Command = newValue;
         }
 
-        void OnRightButonCommandChanged(ICommand newValue)
+        void OnRightButtonCommandChanged(ICommand newValue)
         {
             rightButton.Command = newValue;
         }

@@ -58,7 +58,7 @@ namespace Zenmelio.Views.Controls
 		public SubscriptionsButtonToggle()
 		{
 			InitializeComponent();
-			buttons = new List<Button>{ button1, button2 };
+			buttons = new List<Button>{ subscriptionsButton, invoicesButton };
 			ChangeLocale(null);
 			// The default index does not raise the change callback, so the first state is applied
 			// here.
@@ -76,8 +76,8 @@ namespace Zenmelio.Views.Controls
 
 		public void ChangeLocale(Locale locale)
 		{
-			button1.Text = Strings.CURRENT_SUBSCRIPTIONS.Upper;
-			button2.Text = Strings.INVOICES.Upper;
+			subscriptionsButton.Text = Strings.CURRENT_SUBSCRIPTIONS.Upper;
+			invoicesButton.Text = Strings.INVOICES.Upper;
 		}
 	}
 }

@@ -38,8 +38,7 @@ namespace Zenmelio.Models
                 {
                     // AllowDecimalPoint alone rejects signs, spaces and group separators:
                     // "1,200.50" or "-5" parse as 0.
-                    bool b = Double.TryParse(TotalAmount, NumberStyles.AllowDecimalPoint, new NumberFormatInfo() { NumberDecimalSeparator = "." }, out double result);
-                    totalAmountValue = b ? result : 0;
+                    totalAmountValue = Double.TryParse(TotalAmount, NumberStyles.AllowDecimalPoint, new NumberFormatInfo() { NumberDecimalSeparator = "." }, out double result) ? result : 0;
                 }
                 return totalAmountValue;
             }
@@ -54,8 +53,7 @@ namespace Zenmelio.Models
                 if (paidAmountValue == 0)
                 {
                     // Same parse rule as TotalAmountValue; a failed parse counts as nothing paid.
-                    bool b = Double.TryParse(PaidAmount, NumberStyles.AllowDecimalPoint, new NumberFormatInfo() { NumberDecimalSeparator = "." }, out double result);
-                    paidAmountValue = b ? result : 0;
+                    paidAmountValue = Double.TryParse(PaidAmount, NumberStyles.AllowDecimalPoint, new NumberFormatInfo() { NumberDecimalSeparator = "." }, out double result) ? result : 0;
                 }
                 return paidAmountValue;
             }

@@ -69,20 +69,20 @@ namespace Zenmelio.Models
         /// Type 0 is time-based; every other value is treated as session-based.
         /// </summary>
         [Ignore, JsonIgnore]
-        public string TypeName => Type == 0 ? Strings.TIME_SUBSCRIPTION._ : Strings.SESSIONS_SUBSCRIPTION._;
+        public string TypeName => Type == SubscriptionType.ByTime ? Strings.TIME_SUBSCRIPTION._ : Strings.SESSIONS_SUBSCRIPTION._;
 
         [Ignore, JsonIgnore]
-        public string TypeIcon => Type == 0 ? "subscription_type1_icon.png" : "subscription_type2_icon.png";
+        public string TypeIcon => Type == SubscriptionType.ByTime ? "subscription_type1_icon.png" : "subscription_type2_icon.png";
 
         /// <summary>
         /// Time-based shows the end date; session-based shows remaining sessions, e.g. 10 total
         /// minus 3.5 attended gives "6.5".
         /// </summary>
         [Ignore, JsonIgnore]
-        public string TypeInfo => Type == 0 ? Time.UnixEpochTimeToDate(EndDate).ToString("dd.MM.yyyy") : (TotalSessions - AttendedSessions).ToString("0.0");
+        public string TypeInfo => Type == SubscriptionType.ByTime ? Time.UnixEpochTimeToDate(EndDate).ToString("dd.MM.yyyy") : (TotalSessions - AttendedSessions).ToString("0.0");
 
         [Ignore, JsonIgnore]
-        public string TypeInfoPrefix => Type == 0 ? Strings.TIME_SUBSCRIPTION_INFO_PREFIX._ : Strings.SESSIONS_SUBSCRIPTION_INFO_PREFIX._;
+        public string TypeInfoPrefix => Type == SubscriptionType.ByTime ? Strings.TIME_SUBSCRIPTION_INFO_PREFIX._ : Strings.SESSIONS_SUBSCRIPTION_INFO_PREFIX._;
 
         [JsonIgnore]
         public long UserId { get; set; }

@@ -13,18 +13,18 @@ namespace Zenmelio.Database
 
         //Guardar una nueva lista de mensajes
         public async Task<EntityOperationResult<bool>> InsertMessages(List<Message> messages) {            
-            var message = await Select();            
+            var storedMessages = await Select();            
             // Throws if no user is signed in, since User.PK is read without a null check.
-            var dbUserMessages = message.Data.Where((arg) => arg.UserId == GlobalsHelper.Current.User.PK).ToList();
+            var dbUserMessages = storedMessages.Data.Where((arg) => arg.UserId == GlobalsHelper.Current.User.PK).ToList();
 
-            var x = GlobalsHelper.Current.User.PK;
+            var userId = GlobalsHelper.Current.User.PK;
 
             for (int i = 0; i < messages.Count; i++) {
                 // Matches on CreationDate only; a message whose date already exists keeps its
                 // incoming UserId.
                 var messageInDB = dbUserMessages.Exists((m) => m.CreationDate == messages[i].CreationDate);
                 if (!messageInDB) {
-                    messages[i].UserId = x;
+                    messages[i].UserId = userId;
                 }
             }
                                    

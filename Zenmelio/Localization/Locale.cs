@@ -24,7 +24,7 @@ namespace Zenmelio.Localization
                 var regex = new Regex("Ά|Έ|Ό|Ί|Ή|Ύ|Ώ");
                 // Each accented capital maps to its plain form; anything not matched earlier falls
                 // through to Ω, e.g. "Άρης" becomes "ΑΡΗΣ".
-                return regex.Replace(str, (ma => ma.Value == "Ά" ? "Α" : ma.Value == "Έ" ? "Ε" : ma.Value == "Ό" ? "Ο" : ma.Value == "Ί" ? "Ι" : ma.Value == "Ή" ? "Η" : ma.Value == "Ύ" ? "Υ" : "Ω"));
+                return regex.Replace(str, (match => match.Value == "Ά" ? "Α" : match.Value == "Έ" ? "Ε" : match.Value == "Ό" ? "Ο" : match.Value == "Ί" ? "Ι" : match.Value == "Ή" ? "Η" : match.Value == "Ύ" ? "Υ" : "Ω"));
             })
         };
         public static readonly Locale EN = new Locale

@@ -64,7 +64,7 @@ namespace Zenmelio.ViewModels.Pages
             else
             {
                 Log.ToAppCenter(response);
-                await View.DisplayAlert(ERROR.Upper, GENERIC_DATA_FETCH_ERROR.@_, "OK");
+                await View.DisplayAlert(ERROR.Upper, GENERIC_DATA_FETCH_ERROR._, "OK");
             }
             // Clearing the selection lets the same invoice be picked again. This runs on both the
             // success and the error path.

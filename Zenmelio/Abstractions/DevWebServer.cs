@@ -261,12 +261,12 @@ namespace Zenmelio.Abstractions
             get { return "https://dev-erp.example/s1services/js/ScriptJS/GetSubscriptionContracts"; }
         }
 
-        public string GetPersonalizedFiles
+        public string PersonalizedFilesURL
         {
             get { return "https://dev-erp.example/s1services/js/RDCJS/GetPersonalizedFiles"; }
         }
 
-        public string GetGymProgram
+        public string GymProgramURL
         {
             get { return "https://dev-erp.example/s1services/js/RDCJS/GetGymProgram"; }
         }

@@ -38,8 +38,8 @@ namespace Zenmelio.Abstractions
         /// <summary>
         /// This name and GetGymProgram have no URL suffix but still return addresses.
         /// </summary>
-        string GetPersonalizedFiles { get; }
-        string GetGymProgram { get; }
+        string PersonalizedFilesURL { get; }
+        string GymProgramURL { get; }
         string RefreshTokenURL { get;  }
         string UserLoginAlternativeURL { get; }
         string UserRequestURL { get;  }

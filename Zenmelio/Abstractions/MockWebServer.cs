@@ -257,12 +257,12 @@ namespace Zenmelio.Abstractions
             get { return "https://dev-erp.example/s1services/js/ScriptJS/GetSubscriptionContracts"; }
         }
 
-        public string GetPersonalizedFiles
+        public string PersonalizedFilesURL
         {
             get { return "https://mock-api.example/personalizedfiles"; }
         }
 
-        public string GetGymProgram
+        public string GymProgramURL
         {
             get { return "https://mock-api.example/gymprogram"; }
         }

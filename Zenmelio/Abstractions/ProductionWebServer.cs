@@ -84,7 +84,7 @@ namespace Zenmelio.Abstractions
             get { return BaseURL + "/api/Booking/GetSessionMembers-an"; }
         }
 
-        public string GetGymProgram
+        public string GymProgramURL
         {
             get { return BaseURL + "/api/Booking/GetGymProgram-an"; }
         }
@@ -99,7 +99,7 @@ namespace Zenmelio.Abstractions
             get { return BaseURL + "/api/Booking/GetCustomerMessages-an"; }
         }
 
-        public string GetPersonalizedFiles
+        public string PersonalizedFilesURL
         {
             get { return BaseURL + "/api/Booking/GetPersonalizedFiles-an"; }
         }

@@ -10,7 +10,7 @@ namespace Zenmelio.Web
         /// <summary>
         /// Resolved on each access from the configured web server.
         /// </summary>
-        public override string URL { get { return GlobalsHelper.Current.WebServer.GetGymProgram; } }
+        public override string URL { get { return GlobalsHelper.Current.WebServer.GymProgramURL; } }
 
         public static GymProgramWebClient Current
         {

@@ -8,7 +8,7 @@ namespace Zenmelio.Web
 {
     public class PersonalizedFilesWebClient : BaseZenmelioWebClient<PersonalizedFilesWebRequest, PersonalizedFilesWebResponse, PersonalizedFilesResponseData>
     {
-        public override string URL => GlobalsHelper.Current.WebServer.GetPersonalizedFiles;
+        public override string URL => GlobalsHelper.Current.WebServer.PersonalizedFilesURL;
 
         public static new PersonalizedFilesWebClient Current
         {
